@@ -1,0 +1,25 @@
+using FluentValidation;
+using Dalsalix.Zalvalor.Entity.MetaDataAttribute;
+using Dalsalix.Zalvalor.Framework;
+using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
+using Dalsalix.Zalvalor.TagValidator;
+
+
+
+using Dalsalix.Zalvalor.Entity;
+using Dalsalix.Zalvalor.DataDefination.Core.Workflow;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PRIVALIO;
+
+
+namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO.FromPritavik
+{
+    /// <summary>
+    /// Abstract base type with no members. SignatoryInformationOfPRIVALIOWorkflow derives from it, so
+    /// it can be resolved through this type.
+    /// </summary>
+    public abstract class ISignatoryInformationOfPRIVALIOWorkflow : ITagSpecificValidator
+    {}
+}

@@ -1,0 +1,33 @@
+namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
+{
+
+    using FluentValidation.Results;
+    using Dalsalix.Zalvalor.Entity;
+    using Dalsalix.Zalvalor.TagValidator;
+    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
+    using Dalsalix.Zalvalor.Infrastructure;
+
+    using FluentValidation;
+
+    public class SaaUserCourseConnect : ITagSpecificValidator
+    {
+        private readonly IValidationRepository validationRepository;
+
+        public SaaUserCourseConnect()
+        {
+            RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsConnectionAlreadyExist)
+                .WithMessage("No connection exist between Course and Form");
+        }
+
+        private bool IsConnectionAlreadyExist(EntityBase arg1, string arg2)
+        {
+            var connection = arg1 as Connection;
+            return connection.ParentEntityName == "User" && connection.ParentEntityID == arg2 && validationRepository.IsConnectionExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID); 
+        }
+
+        public override ValidationResult IsSatisfiedby(EntityBase entity)
+        {
+            return new ValidationResult();
+        }
+    }
+}

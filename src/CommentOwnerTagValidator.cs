@@ -66,14 +66,14 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators
         }
 
         /// <summary>
-        /// The duplicate check looks for Like-Owner tags, not Comment-Owner, so an existing
-        /// Comment-Owner connection between the same two records is not detected.
+        /// The duplicate check looks for an existing Comment-Owner connection between the same
+        /// two records.
         /// </summary>
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {
             var connection = arg1 as Connection;
             return !validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID,
-                connection.ChildEntityName, connection.ChildEntityID, new[] {"Like-Owner"});
+                connection.ChildEntityName, connection.ChildEntityID, new[] {"Comment-Owner"});
         }
 
         /// <summary>

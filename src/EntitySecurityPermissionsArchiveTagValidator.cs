@@ -2,7 +2,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators

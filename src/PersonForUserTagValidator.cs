@@ -4,8 +4,6 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.Security;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using System;
 using System.Linq;

@@ -2,8 +2,6 @@ using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.TagValidator.ValidationFormatHelper;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.TagValidatorHelper;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
 using Dalsalix.Zalvalor.Infrastructure;
 

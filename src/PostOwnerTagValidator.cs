@@ -1,10 +1,8 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.TagValidatorHelper;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.TagValidator.ValidationFormatHelper;
 using System.Linq;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators

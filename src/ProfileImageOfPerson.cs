@@ -1,11 +1,9 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.TagValidatorHelper;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.TagValidator.ValidationFormatHelper;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators
 {

@@ -5,9 +5,6 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.TagValidator.Exceptions;
-using Dalsalix.Zalvalor.TagValidator.ValidationFormatHelper;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.TagValidatorHelper;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators
 {

@@ -1,4 +1,3 @@
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using System;
 using FluentValidation;
@@ -7,7 +6,6 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.Security;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.Infrastructure;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators

@@ -1,0 +1,68 @@
+// Stand-in for the host platform: its validation repository, answering from records and connections held in memory.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dalsalix.Zalvalor.Entity;
+
+namespace Dalsalix.Zalvalor.TagValidator
+{
+    public class InMemoryValidationRepository : IValidationRepository
+    {
+        private readonly List<EntityBase> records = new List<EntityBase>();
+
+        public InMemoryValidationRepository(IEnumerable<EntityBase> records = null)
+        {
+            if (records != null) this.records.AddRange(records);
+        }
+
+        public void Save(EntityBase record)
+        {
+            records.Add(record);
+        }
+
+        private IEnumerable<Connection> Connections(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags)
+        {
+            return records.OfType<Connection>().Where(c =>
+                (parentEntityName == null || c.ParentEntityName == parentEntityName) &&
+                (parentEntityId == null || c.ParentEntityID == parentEntityId) &&
+                (childEntityName == null || c.ChildEntityName == childEntityName) &&
+                (childEntityId == null || c.ChildEntityID == childEntityId) &&
+                (tags == null || (c.Tags != null && c.Tags.Intersect(tags).Any())));
+        }
+
+        public EntityBase GetFullItemById(string itemId, string entityName, Type type)
+        {
+            return records.FirstOrDefault(r => r.ItemId == itemId && r.GetType().Name == entityName && type.IsInstanceOfType(r));
+        }
+
+        public bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId)
+        {
+            return Connections(parentEntityName, parentEntityId, childEntityName, childEntityId, null).Any();
+        }
+
+        public bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags)
+        {
+            return Connections(parentEntityName, parentEntityId, childEntityName, childEntityId, tags).Any();
+        }
+
+        public bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags)
+        {
+            return Connections(parentEntityName, null, childEntityName, childEntityId, tags).Any();
+        }
+
+        public bool HasAChild(string parentEntityName, string parentEntityId, string childEntityName, string[] tags)
+        {
+            return Connections(parentEntityName, parentEntityId, childEntityName, null, tags).Any();
+        }
+
+        public EntityBase GetParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags, Type type)
+        {
+            return Connections(parentEntityName, null, childEntityName, childEntityId, tags).FirstOrDefault(type.IsInstanceOfType);
+        }
+
+        public IEnumerable<EntityBase> GetChildren(string parentEntityName, string parentEntityId, string childEntityName, string[] tags, Type type)
+        {
+            return Connections(parentEntityName, parentEntityId, childEntityName, null, tags).Where(type.IsInstanceOfType).ToList();
+        }
+    }
+}

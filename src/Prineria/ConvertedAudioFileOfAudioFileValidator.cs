@@ -63,13 +63,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Prin
         }
 
         /// <summary>
-        /// The duplicate lookup uses the "Business-File-Of-File" tag, so it only finds existing
-        /// links between this pair that carry that tag.
+        /// The duplicate lookup uses the "Conv-Audio-File-Of-Audio-File" tag, so it only finds
+        /// existing links between this pair that carry that tag.
         /// </summary>
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {
             var connection = arg1 as Connection;
-            var isNotUnique = validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "Business-File-Of-File" });
+            var isNotUnique = validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "Conv-Audio-File-Of-Audio-File" });
             return !isNotUnique;
         }
 

@@ -44,6 +44,12 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Prin
                             this.RuleFor(model => ((Connection)model).ChildEntityID), CascadeMode.StopOnFirstFailure)
                         , this.DynamicWaveGraphFileExists), "Dynamic wave graph  File Must exist");
 
+                DefaultValidatorOptions.WithMessage<EntityBase, string>(
+                    DefaultValidatorExtensions.Must<EntityBase, string>(
+                        DefaultValidatorOptions.Cascade<EntityBase, string>(
+                            this.RuleFor(model => ((Connection)model).ParentEntityID), CascadeMode.StopOnFirstFailure)
+                        , this.CreatedByLoggedInUser), "Files are not created by you");
+
                 // This runs even when the parent check above failed, because each RuleFor has its
                 // own cascade.
                 DefaultValidatorOptions.WithMessage<EntityBase, string>(
@@ -75,13 +81,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Prin
         }
 
         /// <summary>
-        /// This is true when no connection tagged "Business-File-Of-File" already joins this parent
+        /// This is true when no connection tagged "WG-Dynamic-Of-Conv-Audio-File" already joins this parent
         /// name and id to this child name and id.
         /// </summary>
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {
             var connection = arg1 as Connection;
-            return !this.validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "Business-File-Of-File" });
+            return !this.validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "WG-Dynamic-Of-Conv-Audio-File" });
         }
 
         /// <summary>

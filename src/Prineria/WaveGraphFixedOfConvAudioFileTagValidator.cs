@@ -43,7 +43,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Prin
                             this.RuleFor(model => ((Connection)model).ChildEntityID), CascadeMode.StopOnFirstFailure)
                         , this.FixedWaveGraphFileExists), "Fixed wave graph  File Must exist");
 
-                // This duplicate check keys on the "Business-File-Of-File" tag and the full parent
+                DefaultValidatorOptions.WithMessage<EntityBase, string>(
+                    DefaultValidatorExtensions.Must<EntityBase, string>(
+                        DefaultValidatorOptions.Cascade<EntityBase, string>(
+                            this.RuleFor(model => ((Connection)model).ParentEntityID), CascadeMode.StopOnFirstFailure)
+                        , this.CreatedByLoggedInUser), "Files are not created by you");
+
+                // This duplicate check keys on the "WG-Fixed-Of-Conv-Audio-File" tag and the full parent
                 // and child name and id pair.
                 DefaultValidatorOptions.WithMessage<EntityBase, string>(
                     DefaultValidatorExtensions.Must<EntityBase, string>(
@@ -77,7 +83,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Prin
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {
             var connection = arg1 as Connection;
-            return !this.validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "Business-File-Of-File" });
+            return !this.validationRepository.IsConnectionWithTagsExists(connection.ParentEntityName, connection.ParentEntityID, connection.ChildEntityName, connection.ChildEntityID, new string[] { "WG-Fixed-Of-Conv-Audio-File" });
         }
 
         /// <summary>

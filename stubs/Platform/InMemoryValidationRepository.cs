@@ -15,11 +15,6 @@ namespace Dalsalix.Zalvalor.TagValidator
             if (records != null) this.records.AddRange(records);
         }
 
-        public void Save(EntityBase record)
-        {
-            records.Add(record);
-        }
-
         private IEnumerable<Connection> Connections(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags)
         {
             return records.OfType<Connection>().Where(c =>

@@ -1,3 +1,4 @@
+using System.Linq;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.Security;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
@@ -12,11 +13,10 @@ namespace TagValidators.Tests
     {
         private static InMemoryValidationRepository Shop(string[] businessFileTags, params string[] savedLinks)
         {
-            var store = Host.Store(new User { ItemId = "u1" }, new File { ItemId = "f1" },
-                new BusinessFile { ItemId = "bf1", Tags = businessFileTags });
-            foreach (var tag in savedLinks)
-                store.Save(tag == "Business-File-Of-File" ? Host.Link("File", "f1", "BusinessFile", "bf1", tag) : Host.Link("User", "u1", "BusinessFile", "bf1", tag));
-            return store;
+            var links = savedLinks.Select(tag => tag == "Business-File-Of-File"
+                ? Host.Link("File", "f1", "BusinessFile", "bf1", tag) : Host.Link("User", "u1", "BusinessFile", "bf1", tag));
+            return Host.Store(new EntityBase[] { new User { ItemId = "u1" }, new File { ItemId = "f1" },
+                new BusinessFile { ItemId = "bf1", Tags = businessFileTags } }.Concat(links).ToArray());
         }
 
         private static string[] Wish(InMemoryValidationRepository store, string userId)

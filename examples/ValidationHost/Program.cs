@@ -36,7 +36,11 @@ namespace ValidationHost
                 .Where(t => typeof(EntityBase).IsAssignableFrom(t) && !t.IsAbstract).ToList();
             var repository = new InMemoryValidationRepository(
                 (request["store"] ?? new JArray()).Select(r => ReadRecord(r, entityTypes)));
-            var securityContext = new SecurityContext { UserId = (string)request["userId"] };
+            var securityContext = new SecurityContext
+            {
+                UserId = (string)request["userId"],
+                Roles = (request["roles"] ?? new JArray()).Select(r => (string)r).ToArray()
+            };
 
             foreach (var check in request["validate"] ?? new JArray())
             {

@@ -8,6 +8,7 @@ namespace Dalsalix.Zalvalor.TagValidator
     public interface IValidationRepository
     {
         EntityBase GetFullItemById(string itemId, string entityName, Type type);
+        EntityBase GetFullItemByPropertyName(string value, string entityName, Type type, string propertyName);
         bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId);
         bool IsConnectionWithTagsExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId, string[] tags);
         bool HasAParent(string childEntityName, string childEntityId, string parentEntityName, string[] tags);

@@ -30,6 +30,19 @@ namespace Dalsalix.Zalvalor.TagValidator
             return records.FirstOrDefault(r => r.ItemId == itemId && r.GetType().Name == entityName && type.IsInstanceOfType(r));
         }
 
+        public EntityBase GetFullItemByPropertyName(string value, string entityName, Type type, string propertyName)
+        {
+            return records.FirstOrDefault(r => r.GetType().Name == entityName && type.IsInstanceOfType(r) && PropertyValue(r, propertyName) == value);
+        }
+
+        /// <summary>A record's field by name: a declared property, else one kept from its JSON.</summary>
+        private static string PropertyValue(EntityBase record, string propertyName)
+        {
+            var property = record.GetType().GetProperty(propertyName);
+            if (property != null) return property.GetValue(record)?.ToString();
+            return record.Fields.TryGetValue(propertyName, out var token) ? token.ToString() : null;
+        }
+
         public bool IsConnectionExists(string parentEntityName, string parentEntityId, string childEntityName, string childEntityId)
         {
             return Connections(parentEntityName, parentEntityId, childEntityName, childEntityId, null).Any();

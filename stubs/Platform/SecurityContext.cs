@@ -4,5 +4,6 @@ namespace Dalsalix.Zalvalor.Infrastructure
     public class SecurityContext
     {
         public string UserId { get; set; }
+        public string[] Roles { get; set; } = new string[0];
     }
 }

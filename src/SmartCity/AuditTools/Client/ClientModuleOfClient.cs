@@ -52,7 +52,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
         private bool ChildExist(EntityBase arg1)
         {
             Connection map = arg1 as Connection;
-            ClientModule clientModule = (ClientModule) _validationRepository.GetFullItemById(map.ChildEntityID, "ClientModule", typeof(ClientModule));
+            Core.PrimaryEntities.SmartCity.ClientModule clientModule = (Core.PrimaryEntities.SmartCity.ClientModule) _validationRepository.GetFullItemById(map.ChildEntityID, "ClientModule", typeof(Core.PrimaryEntities.SmartCity.ClientModule));
             return (clientModule != null);
         }
 

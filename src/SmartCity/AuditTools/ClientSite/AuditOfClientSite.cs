@@ -53,7 +53,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
         private bool ChildExist(EntityBase arg1)
         {
             Connection map = arg1 as Connection;
-            Audit audit = (Audit) _validationRepository.GetFullItemById(map.ChildEntityID, "Audit", typeof(Audit));
+            Core.PrimaryEntities.SmartCity.Audit audit = (Core.PrimaryEntities.SmartCity.Audit) _validationRepository.GetFullItemById(map.ChildEntityID, "Audit", typeof(Core.PrimaryEntities.SmartCity.Audit));
             return (audit != null);
         }
 

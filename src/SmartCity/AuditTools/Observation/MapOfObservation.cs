@@ -50,7 +50,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
         private bool ChildExist(EntityBase arg1)
         {
             Connection map = arg1 as Connection;
-            SiteMap site = (SiteMap) _validationRepository.GetFullItemById(map.ChildEntityID, "SiteMap", typeof(SiteMap));
+            Core.PrimaryEntities.SmartCity.SiteMap site = (Core.PrimaryEntities.SmartCity.SiteMap) _validationRepository.GetFullItemById(map.ChildEntityID, "SiteMap", typeof(Core.PrimaryEntities.SmartCity.SiteMap));
             return (site != null);
         }
 

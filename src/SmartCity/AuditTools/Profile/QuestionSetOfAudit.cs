@@ -46,9 +46,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
         private bool ParentExist(EntityBase arg1)
         {
             Connection connection = arg1 as Connection;
-            Audit clientsite = (Audit)validationRepository.GetFullItemById(connection.ParentEntityID,
+            Core.PrimaryEntities.SmartCity.Audit clientsite = (Core.PrimaryEntities.SmartCity.Audit)validationRepository.GetFullItemById(connection.ParentEntityID,
                 "Audit",
-                typeof(Audit));
+                typeof(Core.PrimaryEntities.SmartCity.Audit));
             if (clientsite != null)
 
                 return true;

@@ -1,13 +1,11 @@
 using System.Linq.Expressions;
 using FluentValidation;
 using FluentValidation.Results;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SmartCity.AuditTools.SiteMap
 {

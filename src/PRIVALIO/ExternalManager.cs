@@ -3,7 +3,6 @@ using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
-using Dalsalix.Zalvalor.DataDefination.Core.BasicDataTypes.Aggregation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO

@@ -3,11 +3,8 @@ using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
-using Dalsalix.Zalvalor.DataDefination.Core.BasicDataTypes.Aggregation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService.MetaData;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService.Category;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO
 {

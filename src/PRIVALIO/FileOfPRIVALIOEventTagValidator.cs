@@ -3,7 +3,6 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PRIVALIO;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO

@@ -1,9 +1,7 @@
 using FluentValidation;
 using Newtonsoft.Json.Linq;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
-using Dalsalix.Zalvalor.Entity.ResponseObjects;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.Entity;
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO

@@ -1,10 +1,7 @@
 using System.Linq.Expressions;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.ManualEntity;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.Workflow;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework.Constants;
-using Dalsalix.Zalvalor.Framework.Utilities;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation;

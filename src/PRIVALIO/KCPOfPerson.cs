@@ -5,10 +5,7 @@ using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation;
 using FluentValidation.Results;
 using System.Linq.Expressions;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.ManualEntity;
 using Dalsalix.Zalvalor.DataDefination.Core.Workflow;
-using Dalsalix.Zalvalor.Framework.Constants;
-using Dalsalix.Zalvalor.Framework.Utilities;
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO
 {
     /// <summary>

@@ -1,8 +1,5 @@
 using FluentValidation;
-using Dalsalix.Zalvalor.Entity.MetaDataAttribute;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 
 

@@ -1,0 +1,9 @@
+using Dalsalix.Zalvalor.Entity;
+
+namespace Dalsalix.Zalvalor.DataDefination.Core.Workflow
+{
+    public class WorkflowPathDefined : EntityBase
+    {
+        public string CountryName { get; set; }
+    }
+}

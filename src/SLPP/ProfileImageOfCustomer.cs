@@ -4,7 +4,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.TagValidator;
     using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
-    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
     using Dalsalix.Zalvalor.Infrastructure;
 
     using FluentValidation;

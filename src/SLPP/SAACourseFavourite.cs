@@ -3,7 +3,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     using FluentValidation.Results;
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.TagValidator;
-    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
     using Dalsalix.Zalvalor.Infrastructure;
 
     using FluentValidation;

@@ -4,7 +4,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.TagValidator;
     using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
-    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
     using Dalsalix.Zalvalor.Infrastructure;
 
     using FluentValidation;
@@ -23,7 +22,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
             this.zalvalorLogger = zalvalorLogger;
             this.validationRepository = validationRepository;
 
-            When(model => model.GetType() == typeof(Connection), () =>
+            When(model => model.GetType() == typeof(CreditRequest), () =>
             {
                 var parameter = Expression.Parameter(typeof(EntityBase), "model");
                 RuleFor(Expression.Lambda<Func<EntityBase, string>>(Expression.Property(Expression.Convert(parameter, typeof(CreditRequest)), typeof(CreditRequest).GetMethod("get_RequestStatus")), parameter)).

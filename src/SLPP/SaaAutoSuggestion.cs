@@ -4,7 +4,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.TagValidator;
     using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
-    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
     using Dalsalix.Zalvalor.Infrastructure;
 
     using FluentValidation;
@@ -21,7 +20,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
             this.zalvalorLogger = zalvalorLogger;
             this.validationRepository = validationRepository;
 
-            When(model => model.GetType() == typeof(Connection), () =>
+            When(model => model.GetType() == typeof(AutoSuggestionTag), () =>
             {
                 RuleFor(model => ((AutoSuggestionTag)model)).Cascade(CascadeMode.StopOnFirstFailure).Must(itemExists)
                     .WithMessage("Tag for this specific category already exists.");
@@ -33,7 +32,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
             var tag = arg1 as AutoSuggestionTag;
             var item = (AutoSuggestionTag)validationRepository.GetFullItemByPropertyName(tag.Name.ToLower(), "AutoSuggestionTag", typeof(AutoSuggestionTag), "NameMirror");
 
-            return item != null;
+            return item == null;
         }
 
         public override ValidationResult IsSatisfiedby(EntityBase entity)

@@ -4,7 +4,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.TagValidator;
     using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
-    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
     using Dalsalix.Zalvalor.Infrastructure;
 
     using FluentValidation;

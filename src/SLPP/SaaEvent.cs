@@ -1,7 +1,5 @@
 using FluentValidation;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.BookKeeping;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;

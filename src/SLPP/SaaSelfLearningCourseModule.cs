@@ -5,7 +5,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.TagValidator;
     using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
-    using Dalsalix.Zalvalor.DataDefination.TagValidators.GenericValidators;
     using Dalsalix.Zalvalor.Infrastructure;
 
     using FluentValidation;
@@ -27,7 +26,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
                 RuleFor(model => ((Connection)model).ChildEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(isValidUserRequest)
                     .WithMessage("You are pretending to be a different user.");
 
-                RuleFor(model => ((Course)model).CourseCategory).Cascade(CascadeMode.StopOnFirstFailure).Must(isRequestedCourseSelfLearningCategory)
+                RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(isRequestedCourseSelfLearningCategory)
                     .WithMessage("The course you've requested isn't of a self-learning type.");
 
             });
@@ -35,7 +34,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
 
         private bool isRequestedCourseSelfLearningCategory(EntityBase arg1, string courseId)
         {
-            var course = arg1 as Course;
+            var course = (Course)validationRepository.GetFullItemById(courseId, "Course", typeof(Course));
 
             return course.CourseCategory == "self-learning";
         }

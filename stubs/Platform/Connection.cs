@@ -7,5 +7,6 @@ namespace Dalsalix.Zalvalor.Entity
         public string ParentEntityID { get; set; }
         public string ChildEntityName { get; set; }
         public string ChildEntityID { get; set; }
+        public string[] EmbededInfo { get; set; }
     }
 }

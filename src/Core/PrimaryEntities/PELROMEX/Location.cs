@@ -1,0 +1,9 @@
+using Dalsalix.Zalvalor.Entity;
+
+namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PELROMEX
+{
+    public class Location : EntityBase
+    {
+        public string Name { get; set; }
+    }
+}

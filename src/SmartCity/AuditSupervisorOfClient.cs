@@ -1,6 +1,5 @@
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PRIVALIO;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework.Applications;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;

@@ -1,5 +1,4 @@
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework.Applications;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;

@@ -4,18 +4,8 @@ using FluentValidation;
 using Newtonsoft.Json;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.MockImplementation.Authentication;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.Authorization;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.GeneralManager;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.Configuration;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.MessagingService;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.EmailService;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.UserService;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.NotificationService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity.ControllacableMetaData;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity.ControllableShowConditions;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SmartCity
 {

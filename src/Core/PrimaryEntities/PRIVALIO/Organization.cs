@@ -4,5 +4,9 @@ namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PRIVALIO
 {
     public class Organization : EntityBase
     {
+        public string Name { get; set; }
+        public string ContactPerson { get; set; }
+        public string ContactPersonEmail { get; set; }
+        public string ContactPersonDesignation { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataServ
         public string LastName { get; set; }
         public string DisplayName { get; set; }
         public string PhoneNumber { get; set; }
+        public string Email { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SB
     /// Checks a Connection record against a premium record: the parent must exist, and parent and
     /// child must differ.
     /// </summary>
-    public class ConnectionOfPremium : Ecap.TagValidator.ITagSpecificValidator
+    public class ConnectionOfPremium : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
         private readonly ISimpleLogger ecapLogger;
         private readonly SecurityContext siteToken;

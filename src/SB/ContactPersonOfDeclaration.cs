@@ -1,4 +1,3 @@
-using Dalsalix.Zalvalor.PlatForm.Validator.CustomRules;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation;

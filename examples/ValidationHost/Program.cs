@@ -6,6 +6,7 @@ using Dalsalix.Zalvalor.DataDefination.TagValidators;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation.Results;
 using Newtonsoft.Json.Linq;
@@ -81,6 +82,7 @@ namespace ValidationHost
             var services = new Dictionary<Type, object>
             {
                 { typeof(IValidationRepository), repository },
+                { typeof(IRepository), repository },
                 { typeof(ISimpleLogger), Logger },
                 { typeof(SecurityContext), securityContext }
             };

@@ -1,12 +1,14 @@
-// Stand-in for the host platform: its validation repository, answering from records and connections held in memory.
+// Stand-in for the host platform: its validation repository (and document repository), answering from records and connections held in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using Dalsalix.Zalvalor.Entity;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 
 namespace Dalsalix.Zalvalor.TagValidator
 {
-    public class InMemoryValidationRepository : IValidationRepository
+    public class InMemoryValidationRepository : IValidationRepository, IRepository
     {
         private readonly List<EntityBase> records = new List<EntityBase>();
 
@@ -71,6 +73,16 @@ namespace Dalsalix.Zalvalor.TagValidator
         public IEnumerable<EntityBase> GetChildren(string parentEntityName, string parentEntityId, string childEntityName, string[] tags, Type type)
         {
             return Connections(parentEntityName, parentEntityId, childEntityName, null, tags).Where(type.IsInstanceOfType).ToList();
+        }
+
+        public IEnumerable<T> GetItems<T>(Expression<Func<T, bool>> predicate) where T : EntityBase
+        {
+            return records.OfType<T>().Where(predicate.Compile()).ToList();
+        }
+
+        public T GetItem<T>(Expression<Func<T, bool>> predicate) where T : EntityBase
+        {
+            return records.OfType<T>().FirstOrDefault(predicate.Compile());
         }
     }
 }

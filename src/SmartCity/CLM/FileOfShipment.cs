@@ -1,18 +1,11 @@
 using FluentValidation;
  using Newtonsoft.Json;
- using Dalsalix.Zalvalor.Core.Helpers;
- using Dalsalix.Zalvalor.DataDefination.Core.IPrimaryEntities.SmartCity.Client;
- using Dalsalix.Zalvalor.DataDefination.Core.Persistance;
  using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
  using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
  using Dalsalix.Zalvalor.DataDefination.TagValidators;
- using Dalsalix.Zalvalor.DataDefination.TagValidators.NamingCheckValidators;
- using Dalsalix.Zalvalor.DataDefination.TagValidators.ValidationService;
  using Dalsalix.Zalvalor.Entity;
- using Dalsalix.Zalvalor.Framework.MapperDtoToData;
  using Dalsalix.Zalvalor.Infrastructure;
  using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
- using Dalsalix.Zalvalor.SimpleLogger.Contracts;
  using Dalsalix.Zalvalor.TagValidator;
  
  namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SmartCity.CLM

@@ -1,18 +1,11 @@
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
-using Dalsalix.Zalvalor.Framework.MapperDtoToData;
 using Dalsalix.Zalvalor.Infrastructure;
 using Newtonsoft.Json;
-using Dalsalix.Zalvalor.Core.Helpers;
-using Dalsalix.Zalvalor.DataDefination.Core.IPrimaryEntities.SmartCity.Client;
-using Dalsalix.Zalvalor.DataDefination.Core.Persistance;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.NamingCheckValidators;
 using Dalsalix.Zalvalor.DataDefination.TagValidators;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.ValidationService;
 using FluentValidation;
 using FluentValidation.Results;
  

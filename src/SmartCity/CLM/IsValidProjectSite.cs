@@ -3,7 +3,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.TagValidator;
 using System.Linq.Expressions;
 using Dalsalix.Zalvalor.Infrastructure;

@@ -38,18 +38,16 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             // by IsLoginUser.
             RuleFor(model => model.ShipmentNumber).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user (IsValidShipment)");
 
-            RuleFor(model => model.ShipmentNumber).NotNull().NotEmpty().WithMessage("ShipmentNumber require (IsValidShipment)").Cascade(CascadeMode.StopOnFirstFailure);
-            // This only repeats the null check; the message about a 50-character limit is never
-            // enforced by the predicate.
-            RuleFor(model => model.ShipmentNumber).Must(shipmentNumber => shipmentNumber != null).WithMessage("Shipment number length should not be greater than 50");
-            RuleFor(model => model.OrganizationName).NotNull().NotEmpty().WithMessage("OrganizationName require (IsValidShipment)").Cascade(CascadeMode.StopOnFirstFailure);
-            RuleFor(model => model.OrganizationId).NotNull().NotEmpty().WithMessage("Organization Id require (IsValidShipment)").Cascade(CascadeMode.StopOnFirstFailure);
-            RuleFor(model => model.SiteName).NotNull().NotEmpty().WithMessage("SiteName require (IsValidShipment)").Cascade(CascadeMode.StopOnFirstFailure);
-            RuleFor(model => model.SiteId).NotNull().NotEmpty().WithMessage("Site Id require (IsValidShipment)").Cascade(CascadeMode.StopOnFirstFailure);
+            RuleFor(model => model.ShipmentNumber).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("ShipmentNumber require (IsValidShipment)");
+            RuleFor(model => model.ShipmentNumber).Must(shipmentNumber => shipmentNumber != null && shipmentNumber.Length <= 50).WithMessage("Shipment number length should not be greater than 50");
+            RuleFor(model => model.OrganizationName).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("OrganizationName require (IsValidShipment)");
+            RuleFor(model => model.OrganizationId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Organization Id require (IsValidShipment)");
+            RuleFor(model => model.SiteName).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("SiteName require (IsValidShipment)");
+            RuleFor(model => model.SiteId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Site Id require (IsValidShipment)");
             // Guid.Parse throws on a null or non-GUID SiteId. The NotEmpty rule above is a
             // separate rule and does not stop this one from running.
             RuleFor(model => model.SiteId).Must(siteId => Guid.Parse(siteId) != Guid.Empty).WithMessage("Site Id should not be empty Guid");
-            RuleFor(model => model.Slot).NotNull().NotEmpty().WithMessage("Slot is required (IsValidShipment)").Cascade(CascadeMode.StopOnFirstFailure);
+            RuleFor(model => model.Slot).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Slot is required (IsValidShipment)");
 
             RuleFor(model => model.VehicleNumber).Cascade(CascadeMode.StopOnFirstFailure).Must(IsValidVechicleNumber).WithMessage("Vehicle number length should not be greater than 50");
             RuleFor(model => model.UnloadingZoneId).Cascade(CascadeMode.StopOnFirstFailure).Must(IsValidUnloadingZoneId).WithMessage("UnloadingZoneId is not valid");
@@ -102,8 +100,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
                     // throws instead of failing validation. The hours and minutes are taken on the
                     // booking's date and converted from Central European Standard Time to UTC,
                     // e.g. "08:30-09:00" in winter gives 07:30 to 08:00 UTC.
-                    DateTime currentSlotStartDateTime = TimeZoneInfo.ConvertTime(new DateTime(ondate.Year, ondate.Month, ondate.Day, Convert.ToInt32(fromTime.Split(":".ToCharArray())[0]), Convert.ToInt32(fromTime.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time")).ToUniversalTime();
-                    DateTime currentSlotEndDateTime = TimeZoneInfo.ConvertTime(new DateTime(ondate.Year, ondate.Month, ondate.Day, Convert.ToInt32(toTime.Split(":".ToCharArray())[0]), Convert.ToInt32(toTime.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time")).ToUniversalTime();
+                    DateTime currentSlotStartDateTime = TimeZoneInfo.ConvertTimeToUtc(new DateTime(ondate.Year, ondate.Month, ondate.Day, Convert.ToInt32(fromTime.Split(":".ToCharArray())[0]), Convert.ToInt32(fromTime.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time"));
+                    DateTime currentSlotEndDateTime = TimeZoneInfo.ConvertTimeToUtc(new DateTime(ondate.Year, ondate.Month, ondate.Day, Convert.ToInt32(toTime.Split(":".ToCharArray())[0]), Convert.ToInt32(toTime.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time"));
 
                     // A slot clashes when its start falls in [existing start, existing end). Equal
                     // boundaries are allowed, so a slot starting exactly when another booking ends

@@ -26,8 +26,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             RuleFor(model => model.ItemId).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user (ShipmentEquipment)");
             // SiteId and ShipmentId must both be present so the equipment record can be tied to a
             // booking at a site.
-            RuleFor(model => model.SiteId).NotNull().NotEmpty().WithMessage("SiteId require (ShipmentEquipment)").Cascade(CascadeMode.StopOnFirstFailure);
-            RuleFor(model => model.ShipmentId).NotNull().NotEmpty().WithMessage("ShipmentId require (ShipmentEquipment)").Cascade(CascadeMode.StopOnFirstFailure);
+            RuleFor(model => model.SiteId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("SiteId require (ShipmentEquipment)");
+            RuleFor(model => model.ShipmentId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("ShipmentId require (ShipmentEquipment)");
         }
         #endregion
 

@@ -3,7 +3,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;

@@ -1,8 +1,6 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.GalriDor;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Entity.MetaDataExtractor;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
 

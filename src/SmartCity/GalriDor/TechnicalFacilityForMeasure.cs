@@ -1,17 +1,10 @@
 using FluentValidation;
  using Newtonsoft.Json;
- using Dalsalix.Zalvalor.Core.Helpers;
- using Dalsalix.Zalvalor.DataDefination.Core.IPrimaryEntities.GalriDor;
- using Dalsalix.Zalvalor.DataDefination.Core.Persistance;
  using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.GalriDor;
  using Dalsalix.Zalvalor.DataDefination.TagValidators;
- using Dalsalix.Zalvalor.DataDefination.TagValidators.NamingCheckValidators;
- using Dalsalix.Zalvalor.DataDefination.TagValidators.ValidationService;
  using Dalsalix.Zalvalor.Entity;
- using Dalsalix.Zalvalor.Framework.MapperDtoToData;
  using Dalsalix.Zalvalor.Infrastructure;
  using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
- using Dalsalix.Zalvalor.SimpleLogger.Contracts;
  using Dalsalix.Zalvalor.TagValidator;
  
  namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SmartCity.GalriDor

@@ -9,5 +9,6 @@ namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataServ
         public string DisplayName { get; set; }
         public string PhoneNumber { get; set; }
         public string Email { get; set; }
+        public string[] Roles { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity
         public string ProductCategoryName { get; set; }
         public string ConstructionProductId { get; set; }
         public string ConstructionProductName { get; set; }
+        public string ProjectName { get; set; }
+        public string ClientName { get; set; }
     }
 }

@@ -1,0 +1,11 @@
+using Dalsalix.Zalvalor.Entity;
+
+namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity
+{
+    public class LeanCard : EntityBase
+    {
+        public string ActivityId { get; set; }
+        public string ProjectId { get; set; }
+        public string SiteId { get; set; }
+    }
+}

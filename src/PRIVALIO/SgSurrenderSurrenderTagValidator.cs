@@ -1,12 +1,7 @@
-using Dalsalix.Zalvalor.Entity.MetaDataAttributes;
 using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation;
 using FluentValidation.Results;
 using ss = Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
-using Dalsalix.Zalvalor.DataDefination.Core.UserManagement;
-using Dalsalix.Zalvalor.Framework.Contracts;
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
-using Dalsalix.Zalvalor.DataDefination.Core.Broker;
 using Dalsalix.Zalvalor.DataDefination.Core.Workflow;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO

@@ -1,7 +1,5 @@
 using FluentValidation;
-using Dalsalix.Zalvalor.DataDefination.Core.Account;
 using Dalsalix.Zalvalor.DataDefination.Core.Workflow;
-using Dalsalix.Zalvalor.DataDefination.Core.General;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 

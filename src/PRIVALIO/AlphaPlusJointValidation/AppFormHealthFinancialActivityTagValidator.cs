@@ -9,7 +9,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// Checks the health and financial fields of both holders on the joint form for length only. An
     /// absent or empty field is never reported.
     /// </summary>
-    public class AppFormHealthFinancialActivityTagValidator : Ecap.TagValidator.ITagSpecificValidator
+    public class AppFormHealthFinancialActivityTagValidator : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
         /// <summary>
         /// Despite its name, this list holds the fields of both the first and second holder. Each

@@ -11,7 +11,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// Checks the policy holder section for both holders: text length, e-mail and phone format and
     /// length, and that birth dates lie in the past.
     /// </summary>
-    public class AppFormInformationActivityTagValidator : Ecap.TagValidator.ITagSpecificValidator
+    public class AppFormInformationActivityTagValidator : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
         /// <summary>
         /// Covers both the first and second holder despite the name. A key that does not match the

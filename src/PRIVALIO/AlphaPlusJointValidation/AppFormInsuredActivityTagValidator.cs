@@ -10,7 +10,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// <summary>
     /// Same checks as the policy holder validator, applied to the insured persons' fields.
     /// </summary>
-    public class AppFormInsuredActivityTagValidator : Ecap.TagValidator.ITagSpecificValidator
+    public class AppFormInsuredActivityTagValidator : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
         /// <summary>
         /// Holds both insured persons' fields despite the name. The second person's list has no

@@ -9,7 +9,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// Checks only the length of the lifestyle entries: three rows for each of the two insured
     /// persons.
     /// </summary>
-    public class AppFormLifestyleActivityTagValidator : Ecap.TagValidator.ITagSpecificValidator
+    public class AppFormLifestyleActivityTagValidator : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
         /// <summary>
         /// Keys ending in "2ndInsured" belong to the second insured. The others belong to the

@@ -9,7 +9,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// Checks the policy detail amounts for text length only. Whether they are numbers or in range
     /// is not checked here.
     /// </summary>
-    public class AppFormPolicyDetailsActivityTagValidator : Ecap.TagValidator.ITagSpecificValidator
+    public class AppFormPolicyDetailsActivityTagValidator : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
         private readonly string[] firstPolicyHolderTextFields =
            {

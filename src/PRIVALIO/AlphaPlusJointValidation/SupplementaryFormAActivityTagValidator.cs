@@ -9,7 +9,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// <summary>
     /// Checks that the Supplementary Form A identifying fields stay within the text length limit.
     /// </summary>
-    public class SupplementaryFormAActivityTagValidator : Ecap.TagValidator.ITagSpecificValidator
+    public class SupplementaryFormAActivityTagValidator : Dalsalix.Zalvalor.TagValidator.ITagSpecificValidator
     {
      
 

@@ -2,7 +2,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
-using Dalsalix.Zalvalor.DataDefination.Core.Resources;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;

@@ -4,6 +4,7 @@ using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX
 {

@@ -1,7 +1,7 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Framework.Helper;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;

@@ -1,9 +1,7 @@
 using System.Net.Http;
 
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Entity.Models;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Infrastructure.ServiceHelper;
 
 using FluentValidation;
 using FluentValidation.Validators;

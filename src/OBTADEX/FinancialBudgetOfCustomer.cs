@@ -1,9 +1,7 @@
 using System.Net.Http;
 
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Entity.Models;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Infrastructure.ServiceHelper;
 
 using FluentValidation;
 using FluentValidation.Validators;
@@ -12,6 +10,7 @@ using FluentValidation.Results;
 using TagValidation = Dalsalix.Zalvalor.TagValidator;
 
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using PlatformSecurity = Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.Security;
 using PlatformDataService = Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 

@@ -1,5 +1,6 @@
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;

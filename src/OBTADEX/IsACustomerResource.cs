@@ -5,6 +5,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
     using FluentValidation;
     using FluentValidation.Results;
     using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
+    using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
     using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
     using Dalsalix.Zalvalor.Infrastructure;
     using Dalsalix.Zalvalor.TagValidator;

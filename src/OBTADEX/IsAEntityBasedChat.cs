@@ -3,6 +3,7 @@ using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX

@@ -3,7 +3,6 @@ using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.Infrastructure;
 
 using Dalsalix.Zalvalor.TagValidator;

@@ -170,13 +170,11 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
                     .Must(ValidatorHelpers.IsValueMinMinusEightDigit).WithMessage("ERR_MSG_MIN_VALUE_MINUS_EIGHT_DIGIT")
                     .Must(ValidatorHelpers.IsValueMaxEighteenDigit).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHTEEN_DIGIT")
                     .When(p => !double.IsNaN(p.MoneyFactor));
-                  // The guard here tests MoneyFactor, not InterestOnlyPeriod, so these checks
-                  // depend on whether MoneyFactor is set.
                   RuleFor(p => p.InterestOnlyPeriod)
                     .Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(ValidatorHelpers.IsPositiveIntValue).WithMessage("ERR_MSG_MINIMUM_VALUE_ZERO")
                     .Must(ValidatorHelpers.IsValueMaxOneHundred).WithMessage("ERR_MSG_MAXIMUM_VALUE_ONE_HUNDRED")
-                    .When(p => !double.IsNaN(p.MoneyFactor));
+                    .When(p => !double.IsNaN(p.InterestOnlyPeriod));
                   RuleFor(p => p.AmountPayableAfterIOPeriod)
                     .Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(ValidatorHelpers.IsValueMinMinusEightDigit).WithMessage("ERR_MSG_MIN_VALUE_MINUS_EIGHT_DIGIT")

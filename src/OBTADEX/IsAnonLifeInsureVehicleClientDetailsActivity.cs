@@ -79,7 +79,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
 
                     RuleFor(p => p.RepresentativePhoneNumber)
                         .Must(ValidatorHelpers.IsValid).WithMessage("ERR_MSG_REQUIRED")
-                        .Must(ValidatorHelpers.isValidEmail).WithMessage("ERR_MSG_EMAIL")
+                        .Must(ValidatorHelpers.IsValidPhoneNumber).WithMessage("ERR_MSG_INVALID_PHONE_NUMBER")
                         .Must(ValidatorHelpers.IsLengthMaxFifty).WithMessage("ERR_MSG_MAX_LENGTH_FIFTY");
 
 

@@ -20,13 +20,13 @@ namespace TagValidators.Tests
             { "Organization", typeof(Organization) }, { "ContactPerson", typeof(ContactPerson) }, { "File", typeof(File) }
         };
 
-        /// <summary>A record of the kind with every field its class declares filled in, one of them then set to the value given.</summary>
+        /// <summary>A record of the kind with every text field its class declares filled in, one of them then set to the value given.</summary>
         internal static EntityBase Record(string kind, string id, string field = null, string value = null)
         {
             var record = (EntityBase)Activator.CreateInstance(Kinds[kind]);
             record.ItemId = id;
             foreach (var property in record.GetType().GetProperties())
-                if (property.DeclaringType == record.GetType())
+                if (property.DeclaringType == record.GetType() && (property.PropertyType == typeof(string) || property.PropertyType == typeof(string[])))
                     property.SetValue(record, property.PropertyType == typeof(string[]) ? new[] { "x" } : (object)"x");
             if (field != null)
                 record.GetType().GetProperty(field).SetValue(record, value);

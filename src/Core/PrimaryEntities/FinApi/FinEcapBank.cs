@@ -1,0 +1,8 @@
+using Dalsalix.Zalvalor.Entity;
+
+namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.FinApi
+{
+    public class FinEcapBank : EntityBase
+    {
+    }
+}

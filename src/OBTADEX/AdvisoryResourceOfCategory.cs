@@ -1,7 +1,7 @@
 using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
-using Dalsalix.Zalvalor.DataDefination.Core.Resources;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;

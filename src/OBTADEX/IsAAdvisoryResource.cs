@@ -1,7 +1,6 @@
 using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
-using Dalsalix.Zalvalor.DataDefination.TagValidators.Abstractions;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
@@ -43,7 +42,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
             });
         }
 
-        private bool IsLoginUser(Ecap.Entity.EntityBase arg1, string arg2)
+        private bool IsLoginUser(Entity.EntityBase arg1, string arg2)
         {
             return siteToken.UserId != null;
         }

@@ -2,13 +2,12 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
 {
     #region
 
-    using Core.PrimaryEntities.OBTADEX;
+    using Core.PrimaryEntities.SLSN;
     using FluentValidation;
     using FluentValidation.Results;
     using MigratedFromWorkflow;
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.Infrastructure;
-    using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
     using Dalsalix.Zalvalor.TagValidator;
 
     #endregion

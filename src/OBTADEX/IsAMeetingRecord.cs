@@ -1,12 +1,7 @@
 using FluentValidation;
-using Dalsalix.Zalvalor.DataDefination.Core.Contracts;
-using Dalsalix.Zalvalor.DataDefination.Core.Extensions;
-using Dalsalix.Zalvalor.DataDefination.Core.LocalizedMessage;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
-using Dalsalix.Zalvalor.DataDefination.Core.SystemEnums;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.SystemMessage;
 using Dalsalix.Zalvalor.TagValidator;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX

@@ -8,7 +8,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
     /// Supplies the tag-specific rule set for SLNProduct records. Each rule reports one missing or
     /// inconsistent field with a message naming it.
     /// </summary>
-    public class IsASLNProduct : ITagSpecificValidator<SLNProduct>
+    public partial class IsASLNProduct : ITagSpecificValidator<SLNProduct>
     {
         /// <summary>
         /// A new InlineValidator is built on every call, so the rules are registered afresh each

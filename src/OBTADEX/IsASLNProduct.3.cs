@@ -4,7 +4,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
     using Core.PrimaryEntities.SLSN;
     using FluentValidation;
     using FluentValidation.Results;
-    using global::SLSN.TagValidators.FluentValidatorOverride;
+    using FluentValidatorOverride;
     using Dalsalix.Zalvalor.TagValidator;
     using static MigratedFromWorkflow.ValidatorHelpers;
 

@@ -15,24 +15,15 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
             this.validationRepository = validationRepository;
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
-            // The condition matches only the exact SLNProduct type, so derived types skip this
-            // block; the block is empty, so matching records currently produce no failures.
-            When(model => model.GetType() == typeof(SLNProduct), () =>
-            {
-            });
+            // The condition matches only the exact SLNProduct type, so derived types skip the
+            // rules that BuildRules registers.
+            When(model => model.GetType() == typeof(SLNProduct), BuildRules);
         }
 
         private bool IsLoginUser(Entity.EntityBase arg1, string arg2)
         {
             // Any non-null UserId counts as signed in.
             return siteToken.UserId != null;
-        }
-
-        public override FluentValidation.Results.ValidationResult IsSatisfiedby(SLNProduct entity)
-        {
-            // Delegates to the validator's own rules, which are the conditional block set up in
-            // the constructor.
-            return Validate(entity);
         }
     }
 }

@@ -1,11 +1,11 @@
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX
 {
     using Core.PrimaryEntities.SLSN;
-    using Ecap.Entity;
-    using Ecap.Infrastructure;
+    using Dalsalix.Zalvalor.Entity;
+    using Dalsalix.Zalvalor.Infrastructure;
     using FluentValidation;
     using FluentValidation.Results;
-    using global::SLSN.TagValidators.FluentValidatorOverride;
+    using FluentValidatorOverride;
     using Dalsalix.Zalvalor.TagValidator;
     using static MigratedFromWorkflow.ValidatorHelpers;
 

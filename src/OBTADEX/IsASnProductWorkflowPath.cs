@@ -1,12 +1,9 @@
 using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.System;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX

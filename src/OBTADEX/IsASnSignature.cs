@@ -1,9 +1,7 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX
 {

@@ -1,5 +1,5 @@
 using FluentValidation;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 
@@ -276,7 +276,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
                                              .Must(ValidatorHelpers.IsValueMaxEightDigit).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHT_DIGIT");
             });
 
-            When(p => !double.IsNaN(p.FinSecVehicleMaturityLen), () => {
+            When(p => !double.IsNaN(p.HouseFinHomeLoanDuration), () => {
                 RuleFor(p => p.HouseFinHomeLoanDuration).Cascade(CascadeMode.StopOnFirstFailure)
                                              .Must(ValidatorHelpers.IsValidInt).WithMessage("ERR_MSG_INT")
                                              .Must(ValidatorHelpers.IsPositiveIntValue).WithMessage("ERR_MSG_POSITIVE_NUMBER")

@@ -5,7 +5,7 @@ using FluentValidation.Results;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX
 {
-    public partial class IsASnSurvey : TagValidator<SnSurvey>, ITagSpecificValidator<SnSurvey>
+    public partial class IsASnSurvey : ITagSpecificValidator<SnSurvey>
     {
 
         public IsASnSurvey()

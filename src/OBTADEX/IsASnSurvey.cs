@@ -2,7 +2,6 @@ using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.ExtensionMethodsForModelEntity;
 using Dalsalix.Zalvalor.TagValidator;
-using Dalsalix.Zalvalor.TagValidator.ExtensionMethods;
 using Dalsalix.Zalvalor.Infrastructure;
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX
 {
@@ -32,9 +31,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
                                   // set.
                                   RuleFor(entity => entity.Curator).Must(IsLoginUser).When(entity => entity.Curator != null);
                                   RuleFor(entity => entity.Curator).ExistingCurator(validationRepository, ecapLogger).When(entity => entity.Curator != null);
+                                  AddSurveyRules();
                                   });
         }
-        private bool IsLoginUser(Ecap.Entity.EntityBase arg1, string arg2)
+        private bool IsLoginUser(Entity.EntityBase arg1, string arg2)
         {
             return siteToken.UserId != null;
         }

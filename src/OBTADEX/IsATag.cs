@@ -2,14 +2,13 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation;
 using FluentValidation.Results;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX
 {
-    class IsATag : TagValidator<Tag>, ITagSpecificValidator<Tag>
+    class IsATag : TagValidator<Tag>
     {
         private readonly IValidationRepository validationRepository;
         private readonly ISimpleLogger ecapLogger;

@@ -1,5 +1,5 @@
 using FluentValidation;
-using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
@@ -19,8 +19,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
             this.siteToken = siteToken;
 
             // Every rule below is registered inside this condition, so none of them runs unless
-            // the runtime type of the model matches the type tested here.
-            When(model => model.GetType() == typeof(BankAccount), () =>
+            // the runtime type of the model is exactly WorkflowDocument.
+            When(model => model.GetType() == typeof(WorkflowDocument), () =>
             {
                 // Stop-on-first-failure cascade means a missing value reports only the required
                 // message, never the length message as well.

@@ -1,7 +1,6 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.Infrastructure;
-using Dalsalix.Zalvalor.Factories.Exceptions;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
  

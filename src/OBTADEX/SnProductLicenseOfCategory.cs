@@ -1,6 +1,5 @@
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework.StandardValidator;
 using Dalsalix.Zalvalor.Infrastructure;
 
 using FluentValidation;

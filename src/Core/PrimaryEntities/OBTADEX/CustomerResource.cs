@@ -13,5 +13,6 @@ namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX
         public string Category { get; set; }
         public string Source { get; set; }
         public string UniqueId { get; set; }
+        public bool IsMeetingRecord { get; set; }
     }
 }

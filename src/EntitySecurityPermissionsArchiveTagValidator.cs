@@ -2,6 +2,7 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators

@@ -3,6 +3,7 @@ using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using System;
 using System.Linq;

@@ -1,3 +1,4 @@
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using System;
 using FluentValidation;

@@ -1,6 +1,7 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.Entity;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
 

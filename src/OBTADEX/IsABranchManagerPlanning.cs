@@ -1,5 +1,6 @@
 using FluentValidation;
 using FluentValidation.Results;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Entity;

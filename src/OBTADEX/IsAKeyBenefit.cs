@@ -8,6 +8,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
     using MigratedFromWorkflow;
     using Dalsalix.Zalvalor.Entity;
     using Dalsalix.Zalvalor.Infrastructure;
+    using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
     using Dalsalix.Zalvalor.TagValidator;
 
     #endregion

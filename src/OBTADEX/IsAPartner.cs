@@ -1,7 +1,9 @@
 using FluentValidation;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 

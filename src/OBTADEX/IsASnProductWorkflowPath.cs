@@ -4,6 +4,7 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTADEX

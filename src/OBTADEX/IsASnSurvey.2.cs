@@ -1,4 +1,5 @@
 using FluentValidation;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.OBTADEX;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;

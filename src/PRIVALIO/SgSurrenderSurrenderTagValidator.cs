@@ -2,6 +2,7 @@ using Dalsalix.Zalvalor.TagValidator;
 using FluentValidation;
 using FluentValidation.Results;
 using ss = Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.DataDefination.Core.Workflow;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIVALIO

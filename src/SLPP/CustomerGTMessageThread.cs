@@ -4,6 +4,7 @@ using Dalsalix.Zalvalor.DataDefination.Core;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SAA;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using System.Linq.Expressions;
 

@@ -4,6 +4,7 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using AuditEntity = Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity.Audit;
 using File = Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.StorageService.File;

@@ -3,6 +3,7 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.ClientMasterDataServ
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using ClientModuleEntity = Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity.ClientModule;
 

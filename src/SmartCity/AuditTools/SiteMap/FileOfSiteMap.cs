@@ -6,6 +6,7 @@ using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SmartCity;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
+using Dalsalix.Zalvalor.Infrastructure.Repository.Contracts;
 
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SmartCity.AuditTools.SiteMap
 {

@@ -1,9 +1,6 @@
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Entity.Constants;
 using FluentValidation;
 using FluentValidation.Results;
-using Dalsalix.Zalvalor.SimpleLogger.Constants;
-using Dalsalix.Zalvalor.SimpleLogger.Contracts;
 using Dalsalix.Zalvalor.TagValidator;
 using Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow;
 using System.Collections.Generic;

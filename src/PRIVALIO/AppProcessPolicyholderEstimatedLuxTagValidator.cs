@@ -12,7 +12,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     /// invalid answer as its own failure. Nothing here returns early, so one call lists every
     /// failing field.
     /// </summary>
-    public class AppProcessPolicyholderEstimatedLuxTagValidator : ITagSpecificValidator
+    public partial class AppProcessPolicyholderEstimatedLuxTagValidator : ITagSpecificValidator
     {
         /// <summary>
         /// All values are read from the entity first, then each rule is a separate if-block that
@@ -2232,7 +2232,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 }
             }
 
-            if (KYCInformationBeneficialOwner && KYCAddSecondBeneficialOwner == "YES" && KYCAddThirdBeneficialOwner == "YES")
+            if (KYCInformationBeneficialOwner && KYCAddSecondBeneficialOwner == "YES" && KYCAddThirdBeneficialOwner == "YES" && IsPEsecuritiePercentageBeneficialOwner3)
             {
                 if (string.IsNullOrEmpty(KYCBeneficialOwnerThreeAssetsSecuritiesPercentage) || !KYCBeneficialOwnerThreeAssetsSecuritiesPercentage.IsTextLengthValid())
                 {

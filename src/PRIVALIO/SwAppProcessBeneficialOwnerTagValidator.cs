@@ -307,7 +307,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 if (string.IsNullOrEmpty(FBOOtherSurname) || FBOOtherSurname.IsTextLengthValid() == false)
                 {
                     failures.Add(new ValidationFailure("FBOOtherSurname", "Validation failed."));
-
+                }
                     if (IsFBOOtherFirstNameApplicable == false)
                     {
                         if (string.IsNullOrEmpty(FBOOtherFirstName) || FBOOtherFirstName.IsTextLengthValid() == false)
@@ -315,7 +315,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                             failures.Add(new ValidationFailure("FBOOtherFirstName", "Validation failed."));
                         }
                     }
-                }
 
 
 

@@ -1,6 +1,5 @@
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.Entity;
-using Dalsalix.Zalvalor.Framework;
 using Dalsalix.Zalvalor.TagValidator;
 using System;
 using System.Collections.Generic;
@@ -71,9 +70,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 };
                 if (!list2.Contains(InvestmentStrategyInvestmentOBjective))
                 {
-                    // Reuses the wishes key rather than a key of its own, so an invalid objective
-                    // is reported under the same property name as an invalid wishes value.
-                    failures.Add(new ValidationFailure("InvestmentStrategyPolicyholderWishesAllowedValues", "Validation failed."));
+                    failures.Add(new ValidationFailure("InvestmentStrategyInvestmentOBjectiveAllowedValues", "Validation failed."));
                 }
             }
 

@@ -7,9 +7,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     using FluentValidation.Results;
 
     /// <summary>
-    /// Passes if either information checkbox is ticked. The failure key names
-    /// PHRConfirmationSuitability rather than KYCInformationPolicyholder, so consumers matching on
-    /// field names see that key.
+    /// Passes if either information checkbox is ticked.
     /// </summary>
     public class SwAppProcessPolicyholderEstimatedTagValidator : ITagSpecificValidator
     {
@@ -22,7 +20,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
 
             if (!kYCInformationPolicyholder && !kYCInformationBeneficialOwner)
             {
-                validationResults.Add(new ValidationFailure("PHRConfirmationSuitability, KYCInformationBeneficialOwner", "Validation failed, Please select atleast one checkbox"));
+                validationResults.Add(new ValidationFailure("KYCInformationPolicyholder, KYCInformationBeneficialOwner", "Validation failed, Please select atleast one checkbox"));
             }
 
             return new ValidationResult(validationResults);

@@ -94,17 +94,10 @@ namespace TagValidators.Tests
         [InlineData("OrganizationOfUser", typeof(User), typeof(Client), "There is no User for this parent id(Organization-Of-User)", "There is no Client for this child id(Organization-Of-User)")]
         public void ALinkNeedsItsParentAndChildAndASignedInUser(string validator, Type parent, Type child, string noParent, string noChild)
         {
-            var store = Host.Store(Record(parent, "a"), Record(child, "b"));
+            var store = Host.Store(Host.Record(parent, "a"), Host.Record(child, "b"));
             Assert.Empty(Host.Check(null, validator, Host.Link(parent.Name, "a", child.Name, "b"), store, "u1"));
             Assert.Equal(new[] { "ChildEntityID: You are not LoggedIn user", ": " + noParent, ": " + noChild },
                 Host.Check(null, validator, Host.Link(parent.Name, "b", child.Name, "a"), store, null));
-        }
-
-        private static EntityBase Record(Type type, string itemId)
-        {
-            var record = (EntityBase)Activator.CreateInstance(type);
-            record.ItemId = itemId;
-            return record;
         }
     }
 }

@@ -26,12 +26,12 @@ namespace TagValidators.Tests
         [InlineData("IsValidProtocol", typeof(Protocol), "ProtocolName", "Protocol Name is Required.")]
         public void ARecordOfItsClassNeedsANameAndASignedInUser(string validator, Type type, string property, string required)
         {
-            var named = Record(type);
+            var named = Host.Record(type);
             type.GetProperty(property).SetValue(named, " ");
             Assert.Empty(Host.Check(null, validator, named, Host.Store(), "u1"));
             Assert.Equal(new[] { property + ": You are not LoggedIn user", property + ": " + required },
-                Host.Check(null, validator, Record(type), Host.Store(), null));
-            Assert.Empty(Host.Check(null, validator, Record(typeof(Measure)), Host.Store(), null));
+                Host.Check(null, validator, Host.Record(type), Host.Store(), null));
+            Assert.Empty(Host.Check(null, validator, Host.Record(typeof(Measure)), Host.Store(), null));
         }
 
         /// <summary>An "X-For-Y" link looks its parent up as a Y and its child as an X, whatever the messages name.</summary>
@@ -46,17 +46,10 @@ namespace TagValidators.Tests
         [InlineData("TechnicalFacilityForMeasure", typeof(Measure), typeof(TechnicalFacility), "There is no TechnicalFacility for this parent id(TechnicalFacility-For-Measure)", "There is no Measure for this child id(TechnicalFacility-For-Measure)")]
         public void ALinkNeedsItsParentAndChildAndASignedInUser(string validator, Type parent, Type child, string noParent, string noChild)
         {
-            var store = Host.Store(Record(parent, "a"), Record(child, "b"));
+            var store = Host.Store(Host.Record(parent, "a"), Host.Record(child, "b"));
             Assert.Empty(Host.Check(null, validator, Host.Link(parent.Name, "a", child.Name, "b"), store, "u1"));
             Assert.Equal(new[] { "ChildEntityID: You are not LoggedIn user", ": " + noParent, ": " + noChild },
                 Host.Check(null, validator, Host.Link(parent.Name, "b", child.Name, "a"), store, null));
-        }
-
-        private static EntityBase Record(Type type, string itemId = "r1")
-        {
-            var record = (EntityBase)Activator.CreateInstance(type);
-            record.ItemId = itemId;
-            return record;
         }
     }
 }

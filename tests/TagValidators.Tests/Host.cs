@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
@@ -12,6 +13,14 @@ namespace TagValidators.Tests
         public static InMemoryValidationRepository Store(params EntityBase[] records)
         {
             return new InMemoryValidationRepository(records);
+        }
+
+        /// <summary>A blank record of the class, saved under the id.</summary>
+        public static EntityBase Record(Type type, string itemId = "r1")
+        {
+            var record = (EntityBase)Activator.CreateInstance(type);
+            record.ItemId = itemId;
+            return record;
         }
 
         public static Connection Link(string parentName, string parentId, string childName, string childId, params string[] tags)

@@ -63,10 +63,8 @@ namespace TagValidators.Tests
         [InlineData("WorkflowPathDefinedOfSnProductWorkflowPath", typeof(SnProductWorkflowPath), typeof(WorkflowPathDefined))]
         public void ALinkNeedsItsOwnParentAndChildKindsSavedAndASignedInUser(string validator, Type parentType, Type childType)
         {
-            var parent = (EntityBase)Activator.CreateInstance(parentType);
-            var child = (EntityBase)Activator.CreateInstance(childType);
-            parent.ItemId = "p1";
-            child.ItemId = "c1";
+            var parent = Host.Record(parentType, "p1");
+            var child = Host.Record(childType, "c1");
             var link = Host.Link(parentType.Name, "p1", childType.Name, "c1");
             Assert.Empty(Check(validator, link, "u1", parent, child));
             Assert.Equal(new[] { ": You are not LoggedIn user", "ParentEntityID: Connection already exists", ": Parent does not exist with given ParentId" },

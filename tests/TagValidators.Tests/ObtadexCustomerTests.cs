@@ -15,12 +15,6 @@ namespace TagValidators.Tests
     /// <summary>J14: the OBTADEX customer profile (customer, household, assets, loans, insurance, retirement, bank).</summary>
     public class ObtadexCustomerTests
     {
-        private static EntityBase Record(Type type, string itemId)
-        {
-            var record = (EntityBase)Activator.CreateInstance(type);
-            record.ItemId = itemId;
-            return record;
-        }
 
         [Fact]
         public void LoanOfCustomerLinksAPersonToALoanAndRunsEveryRuleOnAWrongLink()
@@ -71,12 +65,12 @@ namespace TagValidators.Tests
         public void EachProfileLinkNeedsItsOwnParentAndChildRecordsAndIsMadeOnce(string validator, Type parent, Type child)
         {
             var link = Host.Link(parent.Name, "parent", child.Name, "child", "Any");
-            Assert.Empty(Host.Check(null, validator, link, Host.Store(Record(parent, "parent"), Record(child, "child")), "u1"));
+            Assert.Empty(Host.Check(null, validator, link, Host.Store(Host.Record(parent, "parent"), Host.Record(child, "child")), "u1"));
             Assert.Equal(new[] { ": Child does not exist with given ChildId" },
-                Host.Check(null, validator, link, Host.Store(Record(parent, "parent")), "u1"));
+                Host.Check(null, validator, link, Host.Store(Host.Record(parent, "parent")), "u1"));
             // The chat of any entity reports a repeat under the child id, the others under the parent id.
             Assert.Equal(new[] { (validator == "EntityBasedChatOfEntity" ? "ChildEntityID" : "ParentEntityID") + ": Connection already exists" },
-                Host.Check(null, validator, link, Host.Store(Record(parent, "parent"), Record(child, "child"), link), "u1"));
+                Host.Check(null, validator, link, Host.Store(Host.Record(parent, "parent"), Host.Record(child, "child"), link), "u1"));
         }
 
         [Theory]

@@ -115,11 +115,11 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
                     .Must(p => p.IsValueMaxEightDigit()).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHT_DIGIT")
                     .When(p => !Double.IsNaN(p.PFAResult));
 
-                RuleFor(p => p.MeetingNoResult).Cascade(CascadeMode.StopOnFirstFailure)
+                RuleFor(p => p.ContractNoResult).Cascade(CascadeMode.StopOnFirstFailure)
                     .Must(p => p.IsValidInt()).WithMessage("ERR_MSG_INT")
                     .Must(p => p.IsPositiveIntValue()).WithMessage("ERR_MSG_POSITIVE_NUMBER")
                     .Must(p => p.IsValueMaxEightDigit()).WithMessage("ERR_MSG_MAXIMUM_VALUE_EIGHT_DIGIT")
-                    .When(p => !Double.IsNaN(p.MeetingNoResult));
+                    .When(p => !Double.IsNaN(p.ContractNoResult));
 
 
                 RuleFor(p => p.UnitResult).Cascade(CascadeMode.StopOnFirstFailure)

@@ -152,7 +152,7 @@ namespace TagValidators.Tests
             var planning = new SnPlanning
             {
                 Month = "May", AdvisorName = advisorName, AdvisorId = Id, BranchName = "Berlin", BranchId = Id,
-                MeetingNo = meetings, PFA = 1, ContractNo = 1, Unit = 1, MeetingNoResult = 1, PFAResult = 1, UnitResult = 1
+                MeetingNo = meetings, PFA = 1, ContractNo = 1, Unit = 1, MeetingNoResult = 1, PFAResult = 1, ContractNoResult = 1, UnitResult = 1
             };
             Assert.Equal(failures, Check(validator, planning));
         }

@@ -7,6 +7,7 @@ namespace Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.SLSN
         public string BranchId { get; set; }
         public string BranchName { get; set; }
         public int ContractNo { get; set; }
+        public int ContractNoResult { get; set; }
         public int MeetingNo { get; set; }
         public int MeetingNoResult { get; set; }
         public string Month { get; set; }

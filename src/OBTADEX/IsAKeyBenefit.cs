@@ -51,8 +51,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
             RuleFor(model => model.Name).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser)
             .WithMessage("You are not logged in user");
 
-            // The trailing When covers the whole chain, so a null or empty Name skips all three
-            // checks and passes.
+            // The trailing When covers only the length check, so a null or empty Name still meets
+            // the required check.
             RuleFor(p => p.Name)
                 .Cascade(CascadeMode.StopOnFirstFailure)
                 .Must(ValidatorHelpers.IsValid)
@@ -61,7 +61,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
                 .WithMessage("ERR_MSG_STRING")
                 .Must(ValidatorHelpers.IsLengthMinOne)
                 .WithMessage("ERR_MSG_MIN_LENGTH_ONE")
-                .When(p => !string.IsNullOrEmpty(p.Name));
+                .When(p => !string.IsNullOrEmpty(p.Name), ApplyConditionTo.CurrentValidator);
         }
     }
 }

@@ -109,10 +109,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
             this.RuleFor(p => p.InsuredCivilProtectionMax).Cascade(CascadeMode.StopOnFirstFailure).Must((_, value) => !double.IsNaN(value)).WithMessage("ERR_MSG_REQUIRED").Must((_, value) => value >= 0).WithMessage($"Notes must not be less than {0}").Must((_, value) => value <= NoticeInvitationCardSearchCriteria.MaxLength).WithMessage($"Notes must not exceed {NoticeInvitationCardSearchCriteria.MaxLength}");
 
 
-            // Passes only when both values are numbers and Max is strictly less than Min; equal
-            // values fail. Any NaN fails here too, adding a second error beside the NaN one above,
+            // Passes only when both values are numbers and Max is greater than or equal to Min;
+            // equal values pass. Any NaN fails here too, adding a second error beside the NaN one above,
             // since the cascade stops only within a rule, not across rules.
-            this.RuleFor(p => p.InsuredCivilProtectionMax).Cascade(CascadeMode.StopOnFirstFailure).Must((model, value) => !double.IsNaN(model.InsuredCivilProtectionMax) && !double.IsNaN(model.InsuredCivilProtectionMin) && model.InsuredCivilProtectionMax < model.InsuredCivilProtectionMin).WithMessage("ERR_MSG_REQUIRED");
+            this.RuleFor(p => p.InsuredCivilProtectionMax).Cascade(CascadeMode.StopOnFirstFailure).Must((model, value) => !double.IsNaN(model.InsuredCivilProtectionMax) && !double.IsNaN(model.InsuredCivilProtectionMin) && model.InsuredCivilProtectionMax >= model.InsuredCivilProtectionMin).WithMessage("Insured Civil Protection Max must not be less than Insured Civil Protection Min");
 
             this.RuleFor(p => p.PersonalLiabilityAdditionalPeople).Cascade(CascadeMode.StopOnFirstFailure).Must((_, value) => !double.IsNaN(value)).WithMessage("ERR_MSG_REQUIRED").Must((_, value) => value >= 0).WithMessage($"Notes must not be less than {0}").Must((_, value) => value <= NoticeInvitationCardSearchCriteria.MaxLength).WithMessage($"Notes must not exceed {NoticeInvitationCardSearchCriteria.MaxLength}");
             // The year count is a double, so fractional years pass as long as they stay within

@@ -75,7 +75,7 @@ namespace TagValidators.Tests
 
         private static SLNProduct Product()
         {
-            var product = new SLNProduct { IsWaiverWaitingPeriodHospitalStay = true, InsuredCivilProtectionMin = 2, InsuredCivilProtectionMax = 1 };
+            var product = new SLNProduct { IsWaiverWaitingPeriodHospitalStay = true, InsuredCivilProtectionMin = 1, InsuredCivilProtectionMax = 2 };
             foreach (var property in typeof(SLNProduct).GetProperties().Where(p => p.PropertyType == typeof(string)))
                 property.SetValue(product, "x");
             return product;

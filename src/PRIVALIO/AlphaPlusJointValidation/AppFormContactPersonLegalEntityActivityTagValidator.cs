@@ -71,9 +71,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             foreach (string x in DOBValidationProperties)
             {
                 string stringValue = JsonHelpers.GetValue<string>(entity, x);
-                // A null value is replaced by today and so fails the next check. An empty or
-                // unparseable string makes Convert.ToDateTime throw instead of adding a failure.
-                DateTime dtValue = stringValue != null ? Convert.ToDateTime(stringValue).Date : DateTime.Today;
+                // A null, empty or unparseable value is replaced by today and so fails the next
+                // check.
+                DateTime parsedValue;
+                DateTime dtValue = stringValue != null && DateTime.TryParse(stringValue, out parsedValue) ? parsedValue.Date : DateTime.Today;
                 // Today counts as a future date. A birth date of today fails, and one of yesterday
                 // passes.
                 if (dtValue >= DateTime.Today)

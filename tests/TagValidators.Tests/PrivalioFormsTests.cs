@@ -93,6 +93,8 @@ namespace TagValidators.Tests
         [InlineData("AppFormInformationActivityTagValidator", "PHIsecondPolicyHolderDateofBirth", "tomorrow", "InvalidDate: Date should not be future date")]
         [InlineData("AppFormInsuredActivityTagValidator", "INSfirstInsuredPersonDateofBirth", "today", "InvalidDate: Date should not be future date")]
         [InlineData("AppFormContactPersonLegalEntityActivityTagValidator", "CPLEfirstContactPersonDateofBirth", null, "InvalidDate: Date should not be future date")]
+        [InlineData("AppFormInformationActivityTagValidator", "PHIfirstPolicyHolderDateofBirth", "not a date", "PHIfirstPolicyHolderDateofBirth: Invalid Date.")]
+        [InlineData("AppFormContactPersonLegalEntityActivityTagValidator", "CPLEfirstContactPersonDateofBirth", "not a date", "InvalidDate: Date should not be future date")]
         public void TheJointFormActivitiesReadTheirFieldsByName(string validator, string field, string value, string failure)
         {
             var record = Activity(field, value == "251" ? new string('x', 251) : value == "250" ? new string('x', 250) : value);

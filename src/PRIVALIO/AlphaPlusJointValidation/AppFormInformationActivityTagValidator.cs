@@ -143,9 +143,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 var dob = JsonHelpers.GetValue<string>(entity, item);
                 // A missing birth date is replaced by today's date, which then fails the past-date
                 // check below. An empty date therefore counts as invalid rather than as skipped. A
-                // text that cannot be parsed makes Convert.ToDateTime throw instead of adding a
-                // failure.
-                var date = !string.IsNullOrEmpty(dob) ? Convert.ToDateTime(dob) : DateTime.Today;
+                // text that cannot be parsed adds a failure for the field.
+                DateTime date = DateTime.Today;
+                if (!string.IsNullOrEmpty(dob) && !DateTime.TryParse(dob, out date))
+                {
+                    validationResults.Add(new ValidationFailure(item, "Invalid Date."));
+                    continue;
+                }
                 // Today itself is rejected, not only later days. Only the date part is compared,
                 // so the time of day in the stored value has no effect.
                 if (date.Date >= DateTime.Today)

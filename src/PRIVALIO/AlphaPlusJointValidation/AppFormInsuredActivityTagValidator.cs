@@ -126,8 +126,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             {
                 var dob = JsonHelpers.GetValue<string>(entity, item);
                 // An empty birth date falls back to today and so fails the check. A text that
-                // cannot be parsed throws rather than being reported.
-                var date = !string.IsNullOrEmpty(dob) ? Convert.ToDateTime(dob) : DateTime.Today;
+                // cannot be parsed is reported under the field name.
+                var date = DateTime.Today;
+                if (!string.IsNullOrEmpty(dob) && !DateTime.TryParse(dob, out date))
+                {
+                    validationResults.Add(new ValidationFailure(item, "Invalid Date."));
+                    continue;
+                }
 
                 // Today's date is rejected as well as future ones.
                 if (date.Date >= DateTime.Today)

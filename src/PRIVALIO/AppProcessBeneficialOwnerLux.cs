@@ -98,6 +98,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     var sboOtherBirthPlace = entity.GetValue<string>("SBOOtherBirthPlace");
     var sboOtherNationality = entity.GetValue<string>("SBOOtherNationality");
     var sboOtherOccupation = entity.GetValue<string>("SBOOtherOccupation");
+    var sboOtherPassportNumber = entity.GetValue<string>("SBOOtherPassportNumber");
     var sboTINOneCountry = entity.GetValue<string>("SBOTINOneCountry");
     var sboTINOne = entity.GetValue<string>("SBOTINOne");
     var sboTINOneReason = entity.GetValue<string>("SBOTINOneReason");
@@ -151,6 +152,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     var tboOtherBirthPlace = entity.GetValue<string>("TBOOtherBirthPlace");
     var tboOtherNationality = entity.GetValue<string>("TBOOtherNationality");
     var tboOtherOccupation = entity.GetValue<string>("TBOOtherOccupation");
+    var tboOtherPassportNumber = entity.GetValue<string>("TBOOtherPassportNumber");
     var tboTINOneCountry = entity.GetValue<string>("TBOTINOneCountry");
     var tboTINOne = entity.GetValue<string>("TBOTINOne");
     var tboTINOneReason = entity.GetValue<string>("TBOTINOneReason");
@@ -205,6 +207,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
     var frthBOOtherBirthPlace = entity.GetValue<string>("FrthBOOtherBirthPlace");
     var frthBOOtherNationality = entity.GetValue<string>("FrthBOOtherNationality");
     var frthBOOtherOccupation = entity.GetValue<string>("FrthBOOtherOccupation");
+    var frthBOOtherPassportNumber = entity.GetValue<string>("FrthBOOtherPassportNumber");
     var frthBOTINOneCountry = entity.GetValue<string>("FrthBOTINOneCountry");
     var frthBOTINOne = entity.GetValue<string>("FrthBOTINOne");
     var frthBOTINOneReason = entity.GetValue<string>("FrthBOTINOneReason");
@@ -344,9 +347,12 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         }
     }
 
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
+    if (fboTitle == "OTHERS")
     {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
+        if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
+        {
+            errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
+        }
     }
 
     if (fboTitle == "OTHERS")
@@ -779,14 +785,12 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         }
     }
 
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
+    if (addSecondBeneficialOwner == "YES" && sboTitle == "OTHERS")
     {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
-    }
-
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
-    {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
+        if ((string.IsNullOrEmpty(sboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(sboOtherPassportNumber)))
+        {
+            errors.Add(new ValidationFailure("SBOOtherPassportNumber", "Validation failed."));
+        }
     }
 
     if (addSecondBeneficialOwner == "YES" && sboTitle == "OTHERS")
@@ -1215,14 +1219,12 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         }
     }
 
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
+    if (addSecondBeneficialOwner == "YES" && addThirdBeneficialOwner == "YES" && tboTitle == "OTHERS")
     {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
-    }
-
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
-    {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
+        if ((string.IsNullOrEmpty(tboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(tboOtherPassportNumber)))
+        {
+            errors.Add(new ValidationFailure("TBOOtherPassportNumber", "Validation failed."));
+        }
     }
 
     if (addSecondBeneficialOwner == "YES" && addThirdBeneficialOwner == "YES" && tboTitle == "OTHERS")
@@ -1650,14 +1652,12 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         }
     }
 
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
+    if (addSecondBeneficialOwner == "YES" && addThirdBeneficialOwner == "YES" && addForthBeneficialOwner == "YES" && frthBOTitle == "OTHERS")
     {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
-    }
-
-    if ((string.IsNullOrEmpty(fboOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(fboOtherPassportNumber)))
-    {
-        errors.Add(new ValidationFailure("FBOOtherPassportNumber", "Validation failed."));
+        if ((string.IsNullOrEmpty(frthBOOtherPassportNumber) || !ValidatorHelpers.IsTextLengthValid(frthBOOtherPassportNumber)))
+        {
+            errors.Add(new ValidationFailure("FrthBOOtherPassportNumber", "Validation failed."));
+        }
     }
 
     if (addSecondBeneficialOwner == "YES" && addThirdBeneficialOwner == "YES" && addForthBeneficialOwner == "YES" && frthBOTitle == "OTHERS")

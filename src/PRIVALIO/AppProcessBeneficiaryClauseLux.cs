@@ -72,6 +72,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
 		var BCFirstBeneficiaryBirthOrIncorporationDate3rd = JsonHelpers.GetValue<DateTime>(entity, "BCFirstBeneficiaryBirthOrIncorporationDate3rd");
 		var BCFirstBeneficiaryBirthPlace3rd = JsonHelpers.GetValue<string>(entity, "BCFirstBeneficiaryBirthPlace3rd");
 		var BCRelation3rd = JsonHelpers.GetValue<string>(entity, "BCRelation3rd");
+		var BCFirstBeneficiaryRelationToPolicyholder3rd = JsonHelpers.GetValue<string>(entity, "BCFirstBeneficiaryRelationToPolicyholder3rd");
 		var BCFirstBeneficiarySubsidiaryBeneficiary3rd = JsonHelpers.GetValue<string>(entity, "BCFirstBeneficiarySubsidiaryBeneficiary3rd");
 		var BCAddAnotherBeneficiary3rd = JsonHelpers.GetValue<string>(entity, "BCAddAnotherBeneficiary3rd");
 		var BCFirstBeneficiarySalutation4th = JsonHelpers.GetValue<string>(entity, "BCFirstBeneficiarySalutation4th");
@@ -426,6 +427,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 if (string.IsNullOrEmpty(BCRelation3rd) || !ValidatorHelpers.IsTextLengthValid(BCRelation3rd))
                 {
                     failures.Add(new ValidationFailure("BCRelation3rd", "Validation failed."));
+                }
+            }
+            if (BCProfessionalOrigin == true && (BCAddAnotherBeneficiary == "YES" && BCAddAnotherBeneficiary2nd == "YES"))
+            {
+                if (string.IsNullOrEmpty(BCFirstBeneficiaryRelationToPolicyholder3rd) || !ValidatorHelpers.IsTextLengthValid(BCFirstBeneficiaryRelationToPolicyholder3rd))
+                {
+                    failures.Add(new ValidationFailure("BCFirstBeneficiaryRelationToPolicyholder3rd", "Validation failed."));
                 }
             }
             if (BCProfessionalOrigin == true && (BCAddAnotherBeneficiary == "YES" && BCAddAnotherBeneficiary2nd == "YES"))

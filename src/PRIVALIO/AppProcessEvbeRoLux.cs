@@ -347,10 +347,6 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                     failures.Add(new ValidationFailure("SLOwnRealEstateValue", "Validation failed."));
                 }
             }
-            if (string.IsNullOrEmpty(SLOwnRealEstateValue) || !ValidatorHelpers.IsTextLengthValid(SLOwnRealEstateValue))
-            {
-                failures.Add(new ValidationFailure("SLOwnRealEstateValue", "Validation failed."));
-            }
             if (SLProvideInformationRegarding == "YES")
             {
                 if (string.IsNullOrEmpty(SLRegularNetMonthlyIncome) || !ValidatorHelpers.IsTextLengthValid(SLRegularNetMonthlyIncome))

@@ -54,9 +54,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 errors.Add(new ValidationFailure(propertyName: "SurnameCorporateName", errorMessage: "Validation failed."));
             }
 
-            // FirstName is checked only when IsFirstNameNotApplicable is true. When the flag is
-            // false, FirstName is not validated at all.
-            if (IsFirstNameNotApplicable)
+            // FirstName is checked only when IsFirstNameNotApplicable is false. When the flag is
+            // true, FirstName is not validated at all.
+            if (!IsFirstNameNotApplicable)
             {
                 if (string.IsNullOrEmpty(FirstName) || !ValidatorHelpers.IsTextLengthValid(FirstName))
                 {

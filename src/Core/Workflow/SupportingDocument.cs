@@ -2,7 +2,7 @@ using Dalsalix.Zalvalor.Entity;
 
 namespace Dalsalix.Zalvalor.DataDefination.Core.Workflow
 {
-    public class SupportingDocument : Connection
+    public class SupportingDocument : EntityBase
     {
         public string Option { get; set; }
     }

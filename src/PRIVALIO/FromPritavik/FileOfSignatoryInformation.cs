@@ -23,18 +23,17 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             this.zalvalorLogger = zalvalorLogger;
             this.siteToken = siteToken;
 
-            // Rules run only when the runtime type is exactly SignatoryInformation.
-            When(model => model.GetType() == typeof(SignatoryInformation), () =>
+            // Rules run only when the runtime type is exactly Connection.
+            When(model => model.GetType() == typeof(Connection), () =>
             {
-                // FirstName is only where the error is attached; the check reads the security
+                // ParentEntityID is only where the error is attached; the check reads the security
                 // context.
-                RuleFor(model => ((SignatoryInformation)model).FirstName)
+                RuleFor(model => ((Connection)model).ParentEntityID)
                 .Cascade(CascadeMode.Continue)
                 .Must(IsLoginUser)
                 .WithMessage("You are not LoggedIn user");
 
-                // These rules cast the same model to Connection inside a block guarded for
-                // SignatoryInformation, so they depend on the entity being usable as both.
+                // These rules read the parent and child fields of the link.
                 RuleFor(model => ((Connection)model).ParentEntityID)
                      .Cascade(CascadeMode.Continue)
                      .Must(IsConnectionAlreadyExist)

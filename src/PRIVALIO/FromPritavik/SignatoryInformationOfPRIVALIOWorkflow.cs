@@ -28,10 +28,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             this.ecapLogger = ecapLogger;
             this.siteToken = siteToken;
             // Every rule in this block is registered only when the runtime type is exactly
-            // SignatoryInformation. Other types return no errors.
-            When(model => model.GetType() == typeof(SignatoryInformation), () =>
+            // Connection. Other types return no errors.
+            When(model => model.GetType() == typeof(Connection), () =>
             {
-                RuleFor(model => ((SignatoryInformation)model).FirstName).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
+                RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsLoginUser).WithMessage("You are not LoggedIn user");
                 // Within this block the model is cast to Connection. Must passes when no stored
                 // link with the same names and ids exists.
                 RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsConnectionAlreadyExist).WithMessage("Connection already exists");

@@ -79,20 +79,17 @@ namespace TagValidators.Tests
         }
 
         [Theory]
-        [InlineData(typeof(SignatoryInformation), "FileOfSignatoryInformation", "SignatoryInformation", "si1", "File", "f1", new string[0])]
-        [InlineData(typeof(SignatoryInformation), "FileOfSignatoryInformation", "SignatoryInformation", "si9", "File", "f1", new[] { ": There is no file for this parent id" })]
-        [InlineData(typeof(SignatoryInformation), "SignatoryInformationOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "SignatoryInformation", "si1", new string[0])]
-        [InlineData(typeof(SignatoryInformation), "SignatoryInformationOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "File", "f1", new[] { "ParentEntityID: ParentName or ChildName is invalid for this Tag", ": There is no entry for this child id" })]
-        [InlineData(typeof(SupportingDocument), "SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "SupportingDocument", "sd1", new string[0])]
-        [InlineData(typeof(SupportingDocument), "SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w9", "SupportingDocument", "sd1", new[] { ": There is no entry for this parent id" })]
-        [InlineData(typeof(Connection), "SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w9", "SupportingDocument", "sd9", new string[0])]
-        public void SignatoryAndSupportingDocumentLinksAreCheckedOnlyOnRecordsOfTheirOwnClass(Type recordType, string validator,
+        [InlineData("FileOfSignatoryInformation", "SignatoryInformation", "si1", "File", "f1", new string[0])]
+        [InlineData("FileOfSignatoryInformation", "SignatoryInformation", "si9", "File", "f1", new[] { ": There is no file for this parent id" })]
+        [InlineData("SignatoryInformationOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "SignatoryInformation", "si1", new string[0])]
+        [InlineData("SignatoryInformationOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "File", "f1", new[] { "ParentEntityID: ParentName or ChildName is invalid for this Tag", ": There is no entry for this child id" })]
+        [InlineData("SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "SupportingDocument", "sd1", new string[0])]
+        [InlineData("SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w9", "SupportingDocument", "sd1", new[] { ": There is no entry for this parent id" })]
+        [InlineData("SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w9", "SupportingDocument", "sd9", new[] { ": There is no entry for this child id", ": There is no entry for this parent id" })]
+        public void SignatoryAndSupportingDocumentLinksAreChecked(string validator,
             string parentName, string parentId, string childName, string childId, string[] failures)
         {
-            var record = (Connection)Activator.CreateInstance(recordType);
-            record.ParentEntityName = parentName; record.ParentEntityID = parentId;
-            record.ChildEntityName = childName; record.ChildEntityID = childId;
-            Assert.Equal(failures, Host.Check(null, validator, record, Privalio(), "u1"));
+            Assert.Equal(failures, Host.Check(null, validator, Host.Link(parentName, parentId, childName, childId), Privalio(), "u1"));
         }
 
         [Theory]

@@ -26,9 +26,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             this.validationRepository = validationRepository;
             this.ecapLogger = ecapLogger;
             this.siteContext = siteToken;
-            // Rules are registered only when the runtime type is exactly SupportingDocument. A
+            // Rules are registered only when the runtime type is exactly Connection. A
             // subclass does not match, so it gets no rules and always passes.
-            this.When(model => model.GetType() == typeof(SupportingDocument), SetValidationRule);
+            this.When(model => model.GetType() == typeof(Connection), SetValidationRule);
         }
 
         private bool IsParentChildNameValid(EntityBase arg1, string arg2)
@@ -90,7 +90,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         /// </summary>
         private void SetValidationRule()
         {
-            RuleFor(model => ((SupportingDocument)model).Option)
+            RuleFor(model => ((Connection)model).ParentEntityID)
              .Cascade(CascadeMode.StopOnFirstFailure)
                  .Must(IsLoginUser).WithMessage("You are not LoggedIn user");
 

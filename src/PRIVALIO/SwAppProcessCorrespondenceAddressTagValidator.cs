@@ -111,10 +111,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 {
                     validationFailures.Add(new ValidationFailure(nameof(CorrespondenceAddressCountry), "Validation failed."));
                 }
-                // The email is required only when this flag is true and the address is
-                // "Other_Address"; when the flag is false the email is not checked at all, even if
+                // The email is required only when this flag is false and the address is
+                // "Other_Address"; when the flag is true the email is not checked at all, even if
                 // present.
-                if (CorrespondenceAddressEmailNotApplicable)
+                if (!CorrespondenceAddressEmailNotApplicable)
                 {
                     // Only presence and text length are checked here, with no email format check.
                     if (string.IsNullOrEmpty(CorrespondenceAddressEmail) || !ValidatorHelpers.IsTextLengthValid(CorrespondenceAddressEmail))

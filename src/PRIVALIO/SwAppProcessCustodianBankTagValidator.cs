@@ -23,8 +23,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             string CustodianBankCountry = JsonHelpers.GetValue<string>(entity, "CustodianBankCountry");
             string CustodianBankTelephoneNumber = JsonHelpers.GetValue<string>(entity, "CustodianBankTelephoneNumber");
             string CustodianBankMobileNumber = JsonHelpers.GetValue<string>(entity, "CustodianBankMobileNumber");
-            // The applicability flags read in this method are not consulted by any check below, so
-            // mobile, fax and email are all required whenever the bank is proposed.
+            // Mobile, fax and email are required when the bank is proposed, unless the matching
+            // applicability flag is set, which marks that channel as not applying.
             bool IsCustodianBankMobileNumberApplicable = JsonHelpers.GetValue<bool>(entity, "IsCustodianBankMobileNumberApplicable");
             string CustodianBankFaxNumber = JsonHelpers.GetValue<string>(entity, "CustodianBankFaxNumber");
             bool IsCustodianBankFaxNumberApplicable = JsonHelpers.GetValue<bool>(entity, "IsCustodianBankFaxNumberApplicable");
@@ -68,17 +68,17 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 {
                     validationFailures.Add(new ValidationFailure(nameof(CustodianBankTelephoneNumber), "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(CustodianBankMobileNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(CustodianBankMobileNumber))
+                if (!IsCustodianBankMobileNumberApplicable && (string.IsNullOrEmpty(CustodianBankMobileNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(CustodianBankMobileNumber)))
                 {
                     validationFailures.Add(new ValidationFailure(nameof(CustodianBankMobileNumber), "Validation failed."));
                 }
                 // The fax number gets its own format helper, isValidFax, instead of the phone
                 // number check.
-                if (string.IsNullOrEmpty(CustodianBankFaxNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankFaxNumber) || !ValidatorHelpers.isValidFax(CustodianBankFaxNumber))
+                if (!IsCustodianBankFaxNumberApplicable && (string.IsNullOrEmpty(CustodianBankFaxNumber) || !ValidatorHelpers.IsTextLengthValid(CustodianBankFaxNumber) || !ValidatorHelpers.isValidFax(CustodianBankFaxNumber)))
                 {
                     validationFailures.Add(new ValidationFailure(nameof(CustodianBankFaxNumber), "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(CustodianBankEmailAddress) || !ValidatorHelpers.IsTextLengthValid(CustodianBankEmailAddress) || !ValidatorHelpers.IsValidEmail(CustodianBankEmailAddress))
+                if (!IsCustodianBankEmailApplicable && (string.IsNullOrEmpty(CustodianBankEmailAddress) || !ValidatorHelpers.IsTextLengthValid(CustodianBankEmailAddress) || !ValidatorHelpers.IsValidEmail(CustodianBankEmailAddress)))
                 {
                     validationFailures.Add(new ValidationFailure(nameof(CustodianBankEmailAddress), "Validation failed."));
                 }

@@ -23,8 +23,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             string InvestmentManagerCountry = JsonHelpers.GetValue<string>(entity, "InvestmentManagerCountry");
             string InvestmentManagerTelephoneNumber = JsonHelpers.GetValue<string>(entity, "InvestmentManagerTelephoneNumber");
             string InvestmentManagerMobileNumber = JsonHelpers.GetValue<string>(entity, "InvestmentManagerMobileNumber");
-            // As with the custodian bank, the applicability flags are read but never used, so
-            // every contact channel is mandatory when a manager is proposed.
+            // A set applicability flag marks the mobile, fax or email channel as not applying, so
+            // that channel is checked only while its flag is unset.
             bool IsInvestmentManagerMobileNumberApplicable = JsonHelpers.GetValue<bool>(entity, "IsInvestmentManagerMobileNumberApplicable");
             string InvestmentManagerFaxNumber = JsonHelpers.GetValue<string>(entity, "InvestmentManagerFaxNumber");
             bool IsInvestmentManagerFaxNumberApplicable = JsonHelpers.GetValue<bool>(entity, "IsInvestmentManagerFaxNumberApplicable");
@@ -67,15 +67,15 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 {
                     validationFailures.Add(new ValidationFailure(nameof(InvestmentManagerTelephoneNumber), "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(InvestmentManagerMobileNumber))
+                if (!IsInvestmentManagerMobileNumberApplicable && (string.IsNullOrEmpty(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerMobileNumber) || !ValidatorHelpers.IsValidPhoneNumber(InvestmentManagerMobileNumber)))
                 {
                     validationFailures.Add(new ValidationFailure(nameof(InvestmentManagerMobileNumber), "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(InvestmentManagerFaxNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerFaxNumber) || !ValidatorHelpers.isValidFax(InvestmentManagerFaxNumber))
+                if (!IsInvestmentManagerFaxNumberApplicable && (string.IsNullOrEmpty(InvestmentManagerFaxNumber) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerFaxNumber) || !ValidatorHelpers.isValidFax(InvestmentManagerFaxNumber)))
                 {
                     validationFailures.Add(new ValidationFailure(nameof(InvestmentManagerFaxNumber), "Validation failed."));
                 }
-                if (string.IsNullOrEmpty(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsValidEmail(InvestmentManagerEmailAddress))
+                if (!IsInvestmentManagerEmailApplicable && (string.IsNullOrEmpty(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsTextLengthValid(InvestmentManagerEmailAddress) || !ValidatorHelpers.IsValidEmail(InvestmentManagerEmailAddress)))
                 {
                     validationFailures.Add(new ValidationFailure(nameof(InvestmentManagerEmailAddress), "Validation failed."));
                 }

@@ -83,50 +83,50 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             }
             if (IsInvestmentStrategyAssetCash)
             {
-                // int.Parse throws on a null, empty or non-numeric value, so a ticked asset class
-                // with a missing percentage ends validation with an exception instead of a failure
-                // entry. The same holds for every asset class below.
-                if (int.Parse(InvestmentStrategyAssetCashMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetCashMinPercentage) < 0)
+                // A null, empty or non-numeric percentage of a ticked asset class is read as -1, so
+                // it fails the range check and adds a failure entry instead of ending validation.
+                // The same holds for every asset class below.
+                if (ParsePercentage(InvestmentStrategyAssetCashMinPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetCashMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetCashMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetCashMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetCashMaxPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetCashMaxPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetCashMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetCashMaxPercentage", "Validation failed."));
                 }
                 // Runs even when the range checks above already failed, so one bad pair can add up
                 // to three failures, e.g. min 150 and max 20 flags min, then min greater than max.
-                if (int.Parse(InvestmentStrategyAssetCashMinPercentage) > int.Parse(InvestmentStrategyAssetCashMaxPercentage))
+                if (ParsePercentage(InvestmentStrategyAssetCashMinPercentage) > ParsePercentage(InvestmentStrategyAssetCashMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetCashMinPercentage-InvestmentStrategyAssetCashMaxPercentage", "Validation failed."));
                 }
             }
             if (IsInvestmentStrategyAssetShare)
             {
-                if (int.Parse(InvestmentStrategyAssetShareMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetShareMinPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetShareMinPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetShareMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetShareMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetShareMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetShareMaxPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetShareMaxPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetShareMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetShareMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetShareMinPercentage) > int.Parse(InvestmentStrategyAssetShareMaxPercentage))
+                if (ParsePercentage(InvestmentStrategyAssetShareMinPercentage) > ParsePercentage(InvestmentStrategyAssetShareMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetShareMinPercentage-InvestmentStrategyAssetShareMaxPercentage", "Validation failed."));
                 }
             }
             if (IsInvestmentStrategyAssetBond)
             {
-                if (int.Parse(InvestmentStrategyAssetBondMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetBondMinPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetBondMinPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetBondMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetBondMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetBondMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetBondMaxPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetBondMaxPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetBondMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetBondMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetBondMinPercentage) > int.Parse(InvestmentStrategyAssetBondMaxPercentage))
+                if (ParsePercentage(InvestmentStrategyAssetBondMinPercentage) > ParsePercentage(InvestmentStrategyAssetBondMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetBondMinPercentage-InvestmentStrategyAssetBondMaxPercentage", "Validation failed."));
                 }
@@ -141,15 +141,15 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 }
                 // Bounds are inclusive: 0 and 100 are both accepted, e.g. min 0 and max 100 gives
                 // no failure.
-                if (int.Parse(InvestmentStrategyAssetOtherMinPercentage) > 100 || int.Parse(InvestmentStrategyAssetOtherMinPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetOtherMinPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetOtherMinPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetOtherMinPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetOtherMaxPercentage) > 100 || int.Parse(InvestmentStrategyAssetOtherMaxPercentage) < 0)
+                if (ParsePercentage(InvestmentStrategyAssetOtherMaxPercentage) > 100 || ParsePercentage(InvestmentStrategyAssetOtherMaxPercentage) < 0)
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetOtherMaxPercentage", "Validation failed."));
                 }
-                if (int.Parse(InvestmentStrategyAssetOtherMinPercentage) > int.Parse(InvestmentStrategyAssetOtherMaxPercentage))
+                if (ParsePercentage(InvestmentStrategyAssetOtherMinPercentage) > ParsePercentage(InvestmentStrategyAssetOtherMaxPercentage))
                 {
                     failures.Add(new ValidationFailure("InvestmentStrategyAssetOtherMinPercentage-InvestmentStrategyAssetOtherMaxPercentage", "Validation failed."));
                 }
@@ -218,6 +218,13 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             // Every check runs and adds its own entry, so the result lists all failures at once
             // rather than stopping at the first. An empty list means the section passed.
             return new ValidationResult(failures);
+        }
+
+        // Returns -1 for a value that is not a whole number, so it falls outside the 0-100 range.
+        private static int ParsePercentage(string value)
+        {
+            int result;
+            return int.TryParse(value, out result) ? result : -1;
         }
     }
 }

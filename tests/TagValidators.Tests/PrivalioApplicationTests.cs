@@ -50,6 +50,8 @@ namespace TagValidators.Tests
             "InvestmentStrategyAssetCashMinPercentage-InvestmentStrategyAssetCashMaxPercentage: Validation failed.")]
         [InlineData("SwAppProcessInvestmentStrategyTagValidator", Strategy, "{'IsInvestmentStrategyAssetCash':false}",
             "IsInvestmentStrategyAssetCash-IsInvestmentStrategyAssetShare-IsInvestmentStrategyAssetBond-IsInvestmentStrategyAssetOther: Validation failed.")]
+        [InlineData("SwAppProcessInvestmentStrategyTagValidator", Strategy, "{'InvestmentStrategyAssetCashMaxPercentage':''}",
+            "InvestmentStrategyAssetCashMaxPercentage: Validation failed.|InvestmentStrategyAssetCashMinPercentage-InvestmentStrategyAssetCashMaxPercentage: Validation failed.")]
         [InlineData("SwAppProcessPolicyholderEstimatedTagValidator", "{'KYCInformationBeneficialOwner':true}", "{}", "")]
         [InlineData("SwAppProcessPolicyholderEstimatedTagValidator", "{}", "{}",
             "KYCInformationPolicyholder, KYCInformationBeneficialOwner: Validation failed, Please select atleast one checkbox")]
@@ -101,6 +103,12 @@ namespace TagValidators.Tests
         [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'FBOTitle':'OTHERS','FBOOtherSurname':'Doe'}", "FBOOtherFirstName", true)]
         [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'FBOTitle':'OTHERS','FBOOtherSurname':'Doe','IsFBOOtherFirstNameApplicable':true}", "FBOOtherFirstName", false)]
         [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'AddSecondBeneficialOwner':'YES','SBOTitle':'OTHERS','SBOOtherSurname':'Doe'}", "SBOOtherFirstName", true)]
+        [InlineData("AppProcessBeneficialOwnerLux", "{'FBOTitle':'MR'}", "FBOOtherPassportNumber", false)]
+        [InlineData("AppProcessBeneficialOwnerLux", "{'AddSecondBeneficialOwner':'YES','SBOTitle':'OTHERS'}", "SBOOtherPassportNumber", true)]
+        [InlineData("AppProcessPolicyHolderDetailsLuxTagValidator", "{}", "FirstName", true)]
+        [InlineData("AppProcessPolicyHolderDetailsLuxTagValidator", "{'IsFirstNameNotApplicable':true}", "FirstName", false)]
+        [InlineData("SwAppProcessCorrespondenceAddressTagValidator", "{'CorrespondenceAddress':'Other_Address'}", "CorrespondenceAddressEmail", true)]
+        [InlineData("SwAppProcessCustodianBankTagValidator", "{'CustodianBankPropose':'YES','IsCustodianBankFaxNumberApplicable':true}", "CustodianBankFaxNumber", false)]
         public void AnOwnersDetailIsAskedForExactlyWhenItsOwnAnswerCallsForIt(string validator, string fields, string field, bool asked)
         {
             Assert.Equal(asked, Check(validator, fields).Contains(field + ": Validation failed."));

@@ -85,7 +85,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                 obj_ValidationFailureList.Add(new ValidationFailure("SurnameCorporateName", "Validation failed."));
             }
             //FirstName
-            if (obj_Bool_IsFirstNameNotApplicable == true)
+            if (obj_Bool_IsFirstNameNotApplicable == false)
             {
                 if (String.IsNullOrEmpty(obj_String_FirstName) || !Dalsalix.Zalvalor.DataDefination.TagValidators.MigratedFromWorkflow.ValidatorHelpers.IsTextLengthValid(obj_String_FirstName))
                 {

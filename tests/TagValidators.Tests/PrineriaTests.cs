@@ -25,7 +25,7 @@ namespace TagValidators.Tests
                 new BusinessFile { ItemId = "bf2", Tags = new[] { "Purchased-File" } },
                 new Jam { ItemId = "j1", CreatedBy = "u1" },
                 new TuneRight { ItemId = "tr1" },
-                Host.Link("File", "a1", "BusinessFile", "bf1", "Voice-Overed-Audio-File-Of-Audio-File")
+                Host.Link("File", "a2", "BusinessFile", "bf1", "Business-File-Of-File")
             }.Concat(more).ToArray());
         }
 

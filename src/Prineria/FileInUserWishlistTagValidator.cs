@@ -81,7 +81,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Prin
         {
             var connection = entity as Connection;
 
-            return validationRepository.HasAParent("BusinessFile", connection.ChildEntityID, "File", new[] { "Voice-Overed-Audio-File-Of-Audio-File" });
+            return validationRepository.HasAParent("BusinessFile", connection.ChildEntityID, "File", new[] { "Business-File-Of-File" });
         }
 
         public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)

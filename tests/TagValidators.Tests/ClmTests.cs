@@ -65,6 +65,7 @@ namespace TagValidators.Tests
         [InlineData("c0", "Acme", "id-1", new string[0])]
         [InlineData("c1", "ACME", "ID-2", new[] { ": Organization name already exist." })]
         [InlineData("c1", "Other", "Id-1", new[] { ": Organization identifier already exist." })]
+        [InlineData("c1", null, null, new[] { "ClientName: 'Client Name' must not be empty.", "ClientIdentifier: 'Client Identifier' must not be empty." })]
         public void AnOrganizationsNameAndIdentifierAreUniqueWhateverTheirCase(string itemId, string name, string identifier, string[] failures)
         {
             var saved = new Client { ItemId = "c0", ClientName = "Acme", ClientIdentifier = "ID-1" };

@@ -78,6 +78,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             var newOrganization = entity as Client;
             // The lowercased name is looked up against the ClientNameMirror property, so matching
             // depends on how that mirror is stored.
+            if (string.IsNullOrEmpty(newOrganization.ClientName)) return true;
             var dbOrganization = (Client)validationRepository.GetFullItemByPropertyName(newOrganization.ClientName.ToLower(), "Client", typeof(Client), "ClientNameMirror");
             if (dbOrganization == null) return true;
 
@@ -92,6 +93,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             var newOrganization = entity as Client;
             // This is the same lookup as for the name, using the lowercased identifier against
             // ClientIdentifierMirror.
+            if (string.IsNullOrEmpty(newOrganization.ClientIdentifier)) return true;
             var dbOrganization = (Client)validationRepository.GetFullItemByPropertyName(newOrganization.ClientIdentifier.ToLower(), "Client", typeof(Client), "ClientIdentifierMirror");
             if (dbOrganization == null) return true;
 

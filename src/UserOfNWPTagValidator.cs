@@ -87,7 +87,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators
         /// </summary>
         private bool ObligeAccepedTags(string[] tags)
         {
-            return tags.Any(t => "User-Of-NWP" == t);
+            return tags != null && tags.Any(t => "User-Of-NWP" == t);
         }
 
       

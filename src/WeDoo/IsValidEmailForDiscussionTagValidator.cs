@@ -52,6 +52,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.WeDo
 
             // Membership uses Contains on the subscriber collection, which is an exact string
             // match on the comment's email.
+            if (relatedDiscussion == null || relatedComment == null)
+            {
+                return false;
+            }
             return relatedDiscussion.Subscribers.Contains(relatedComment.Email);
         }
         public override ValidationResult IsSatisfiedby(EntityBase entity)

@@ -18,5 +18,12 @@ namespace TagValidators.Tests
             Assert.Equal(failures, Host.Check("Is-Valid-Email-For-Discussion", "IsValidEmailForDiscussionTagValidator",
                 Host.Link("Discussion", "d1", "Comment", "c1", "Is-Valid-Email-For-Discussion"), store, "u1"));
         }
+
+        [Fact]
+        public void ACommentOnAnUnsavedDiscussionIsRefused()
+        {
+            Assert.Equal(new[] { ": COMMENT.INVALID_EMAIL" }, Host.Check("Is-Valid-Email-For-Discussion", "IsValidEmailForDiscussionTagValidator",
+                Host.Link("Discussion", "d9", "Comment", "c1", "Is-Valid-Email-For-Discussion"), Host.Store(new Comment { ItemId = "c1", Email = "ann@example.org" }), "u1"));
+        }
     }
 }

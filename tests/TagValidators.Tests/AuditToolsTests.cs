@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J11: SmartCity audit tools: audits, client sites, equipment, observations, profile questions, site maps.</summary>
+    /// <summary>SmartCity audit tools: audits, client sites, equipment, observations, profile questions, site maps.</summary>
     public class AuditToolsTests
     {
         private static InMemoryValidationRepository Site()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J10: CLM projects, sites, shipments, lean cards, materials, organisations and their links.</summary>
+    /// <summary>CLM projects, sites, shipments, lean cards, materials, organisations and their links.</summary>
     public class ClmTests
     {
         private const string Site = "5f0c6a1e-0000-4000-8000-000000000001";

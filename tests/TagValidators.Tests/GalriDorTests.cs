@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J12: GalriDor events, categories, protocols, measures, minutes, chapters, facilities and their links.</summary>
+    /// <summary>GalriDor events, categories, protocols, measures, minutes, chapters, facilities and their links.</summary>
     public class GalriDorTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J20: LorraNo investment bonds, investments and blank admins.</summary>
+    /// <summary>LorraNo investment bonds, investments and blank admins.</summary>
     public class LorraNoTests
     {
         /// <summary>A bond that passes, with its fields at their limits.</summary>

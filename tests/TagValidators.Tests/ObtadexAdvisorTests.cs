@@ -13,7 +13,7 @@ using CustomerResource = Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.O
 
 namespace TagValidators.Tests
 {
-    /// <summary>J15: OBTADEX advisors, products, applications, surveys and meetings.</summary>
+    /// <summary>OBTADEX advisors, products, applications, surveys and meetings.</summary>
     public class ObtadexAdvisorTests
     {
         private const string Id = "3f2504e0-4f89-11d3-9a0c-0305e82c3301";

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J14: the OBTADEX customer profile (customer, household, assets, loans, insurance, retirement, bank).</summary>
+    /// <summary>The OBTADEX customer profile (customer, household, assets, loans, insurance, retirement, bank).</summary>
     public class ObtadexCustomerTests
     {
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J13: PELROMEX tournaments, teams, games, scenes and their links.</summary>
+    /// <summary>PELROMEX tournaments, teams, games, scenes and their links.</summary>
     public class PelromexTests
     {
         private static InMemoryValidationRepository Pelromex()

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J6: People's change-of-investment-strategy form.</summary>
+    /// <summary>People's change-of-investment-strategy form.</summary>
     public class PeopleTests
     {
         private static string[] Check(SgChangeOfInvestmentStrategy form)

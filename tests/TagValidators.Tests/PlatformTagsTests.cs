@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J3: the platform's tag lists in src/Dalsalix and the developer designation check.</summary>
+    /// <summary>The platform's tag lists in src/Dalsalix and the developer designation check.</summary>
     public class PlatformTagsTests
     {
         [Fact]

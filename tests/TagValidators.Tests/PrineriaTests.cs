@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J4: Prineria audio files, jams, tune rights, cart, wishlist, purchased and business files.</summary>
+    /// <summary>Prineria audio files, jams, tune rights, cart, wishlist, purchased and business files.</summary>
     public class PrineriaTests
     {
         private static InMemoryValidationRepository Music(params EntityBase[] more)

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J18: PRIVALIO application-process forms (Luxembourg AppProcess* and Swiss Sw* sections).</summary>
+    /// <summary>PRIVALIO application-process forms (Luxembourg AppProcess* and Swiss Sw* sections).</summary>
     public class PrivalioApplicationTests
     {
         private const string Objectives = "{'OIObjectInvestment':'BALANCED_GROWTH','OIInvestmentRestrictions':'NO','OIInvestmentHorizon':'4_10_YEARS',"

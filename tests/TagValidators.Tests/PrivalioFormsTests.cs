@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J17: PRIVALIO typed forms (surrender, supplementary forms, contributions, waivers, declarations) and the AlphaPlus joint form activities.</summary>
+    /// <summary>PRIVALIO typed forms (surrender, supplementary forms, contributions, waivers, declarations) and the AlphaPlus joint form activities.</summary>
     public class PrivalioFormsTests
     {
         private static string[] Check(string validator, EntityBase record)

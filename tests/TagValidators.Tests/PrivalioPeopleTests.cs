@@ -12,7 +12,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J16: PRIVALIO people, organisations, workflows, documents, events, supporting documents and signatories.</summary>
+    /// <summary>PRIVALIO people, organisations, workflows, documents, events, supporting documents and signatories.</summary>
     public class PrivalioPeopleTests
     {
         private static InMemoryValidationRepository Privalio(params EntityBase[] more)

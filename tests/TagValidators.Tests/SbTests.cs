@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J19: SB company information, contact persons, beneficiaries, premiums, employees, legal documents.</summary>
+    /// <summary>SB company information, contact persons, beneficiaries, premiums, employees, legal documents.</summary>
     public class SbTests
     {
         private static InMemoryValidationRepository Company()

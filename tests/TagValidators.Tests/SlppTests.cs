@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J7: SLPP courses, ratings, auto-suggestions, purchase-offer requests and network partners.</summary>
+    /// <summary>SLPP courses, ratings, auto-suggestions, purchase-offer requests and network partners.</summary>
     public class SlppTests
     {
         private static InMemoryValidationRepository Slpp()

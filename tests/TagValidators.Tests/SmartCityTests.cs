@@ -10,7 +10,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J8: SmartCity's clients, contact persons, managers, sites, files, organisations and reports.</summary>
+    /// <summary>SmartCity's clients, contact persons, managers, sites, files, organisations and reports.</summary>
     public class SmartCityTests
     {
         private static readonly Dictionary<string, Type> Kinds = new Dictionary<string, Type>

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J1: the validators at the root of src/ (posts, comments, likes, people, tickets, threads).</summary>
+    /// <summary>The validators at the root of src/ (posts, comments, likes, people, tickets, threads).</summary>
     public class SocialPlatformTests
     {
         private static InMemoryValidationRepository Social(params EntityBase[] more)

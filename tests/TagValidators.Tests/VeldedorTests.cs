@@ -2,7 +2,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J9: Veldedor's clients, client contacts, manufacturers, sites, projects and their files.</summary>
+    /// <summary>Veldedor's clients, client contacts, manufacturers, sites, projects and their files.</summary>
     public class VeldedorTests
     {
         [Fact]

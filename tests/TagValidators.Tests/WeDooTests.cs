@@ -4,7 +4,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J5: WeDoo's e-mail check for a comment on a discussion.</summary>
+    /// <summary>WeDoo's e-mail check for a comment on a discussion.</summary>
     public class WeDooTests
     {
         [Theory]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TagValidators.Tests
 {
-    /// <summary>J2: the File-In-User-Wishlist template in src/Template.</summary>
+    /// <summary>The File-In-User-Wishlist template in src/Template.</summary>
     public class WishlistTemplateTests
     {
         private static InMemoryValidationRepository Shop(string[] businessFileTags, params string[] savedLinks)

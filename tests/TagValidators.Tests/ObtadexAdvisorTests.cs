@@ -81,7 +81,7 @@ namespace TagValidators.Tests
             return product;
         }
 
-        /// <summary>The rules of IsASLNProduct.3.cs are registered by the constructor in IsASLNProduct.cs.</summary>
+        /// <summary>The rules of IsASLNProduct.BuildRules.cs are registered by the constructor in IsASLNProduct.cs.</summary>
         [Theory]
         [InlineData("ACName", 250, null)]
         [InlineData("ProvinceRegionPeople", 0, null)]

@@ -38,10 +38,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             });
         }
 
-        private bool IsNotNullOrEmpty(string[] clientModules)
+        private bool IsNullOrEmpty(string[] clientModules)
         {
-            bool variani = clientModules == null || clientModules.Length.Equals(0);
-            return variani;
+            return clientModules == null || clientModules.Length.Equals(0);
         }
 
         #region

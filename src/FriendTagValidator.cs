@@ -26,8 +26,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators
         //Any External call of Validator instance by Client code will execute this function
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
-            var isValid = new ValidationResult();
-            return isValid;
+            return new ValidationResult();
         }
     }
 }

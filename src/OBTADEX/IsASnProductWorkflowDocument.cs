@@ -54,8 +54,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
         /// </summary>
         public override ValidationResult IsSatisfiedby(SnProductWorkflowDocument entity)
         {
-            var result = this.Validate(entity);
-            return result;
+            return this.Validate(entity);
         }
     }
 }

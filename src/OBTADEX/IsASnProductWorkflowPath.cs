@@ -55,8 +55,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
         /// </summary>
         public override ValidationResult IsSatisfiedby(SnProductWorkflowPath entity)
         {
-            var result = this.Validate(entity);
-            return result;
+            return this.Validate(entity);
         }
     }
 }

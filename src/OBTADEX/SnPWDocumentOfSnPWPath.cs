@@ -94,8 +94,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.OBTA
         /// </summary>
         public override ValidationResult IsSatisfiedby(EntityBase entity)
         {
-            var validationResults = this.Validate(entity);
-            return validationResults;
+            return this.Validate(entity);
         }
     }
 }

@@ -367,8 +367,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
 
             // A ValidationResult built from an empty list has IsValid true. Callers receive every
             // failure collected above, in check order.
-            ValidationResult _validationResult = new ValidationResult(_errors);
-            return _validationResult;
+            return new ValidationResult(_errors);
         }
     }
 }

@@ -92,17 +92,17 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
             Connection connection = arg1 as Connection;
 
             // A null result from the repository is treated as "record does not exist".
-            PRIVALIOWorkflow s = (PRIVALIOWorkflow)validationRepository.GetFullItemById( connection.ParentEntityID, "PRIVALIOWorkflow", typeof(PRIVALIOWorkflow));
+            PRIVALIOWorkflow privalioWorkflow = (PRIVALIOWorkflow)validationRepository.GetFullItemById( connection.ParentEntityID, "PRIVALIOWorkflow", typeof(PRIVALIOWorkflow));
 
-            return s == null ? false : true;
+            return privalioWorkflow == null ? false : true;
         }
         private bool IsWorkflowInstenceExist(EntityBase arg1)
         {
             Connection connection = arg1 as Connection;
 
-            WorkflowInstence s = (WorkflowInstence)validationRepository.GetFullItemById(connection.ChildEntityID, "WorkflowInstence", typeof(WorkflowInstence));
+            WorkflowInstence workflowInstence = (WorkflowInstence)validationRepository.GetFullItemById(connection.ChildEntityID, "WorkflowInstence", typeof(WorkflowInstence));
 
-            return s == null ? false : true;
+            return workflowInstence == null ? false : true;
         }
         private bool NotBeConnected(EntityBase arg1, string arg2)
         {

@@ -45,9 +45,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         {
             Connection connection = arg1 as Connection;
 
-            WorkflowPathDefined s = (WorkflowPathDefined)validationRepository.GetFullItemById(connection.ParentEntityID, "WorkflowPathDefined", typeof(WorkflowPathDefined));
+            WorkflowPathDefined workflowPathDefined = (WorkflowPathDefined)validationRepository.GetFullItemById(connection.ParentEntityID, "WorkflowPathDefined", typeof(WorkflowPathDefined));
 
-            return s == null ? false : true;
+            return workflowPathDefined == null ? false : true;
         }
 
         /// <summary>

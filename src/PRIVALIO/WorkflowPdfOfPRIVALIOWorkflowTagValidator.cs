@@ -89,18 +89,18 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         {
             Connection connection = arg1 as Connection;
 
-            File s = (File)validationRepository.GetFullItemById(connection.ChildEntityID, "File", typeof(File));
+            File file = (File)validationRepository.GetFullItemById(connection.ChildEntityID, "File", typeof(File));
 
-            return s == null ? false : true;
+            return file == null ? false : true;
         }
         private bool PRIVALIOWorkflowExist(EntityBase arg1)
         {
             Connection connection = arg1 as Connection;
 
             // The parent id must resolve to an PRIVALIOWorkflow record.
-            PRIVALIOWorkflow s = (PRIVALIOWorkflow)validationRepository.GetFullItemById(connection.ParentEntityID, "PRIVALIOWorkflow", typeof(PRIVALIOWorkflow));
+            PRIVALIOWorkflow privalioWorkflow = (PRIVALIOWorkflow)validationRepository.GetFullItemById(connection.ParentEntityID, "PRIVALIOWorkflow", typeof(PRIVALIOWorkflow));
 
-            return s == null ? false : true;
+            return privalioWorkflow == null ? false : true;
         }
 
         public override FluentValidation.Results.ValidationResult IsSatisfiedby(EntityBase entity)

@@ -95,9 +95,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         {
             Connection connection = arg1 as Connection;
 
-            File s = (File)validationRepository.GetFullItemById(connection.ChildEntityID, "File", typeof(File));
+            File file = (File)validationRepository.GetFullItemById(connection.ChildEntityID, "File", typeof(File));
 
-            return s == null ? false : true;
+            return file == null ? false : true;
         }
         /// <summary>
         /// The parent id must resolve to a SignatoryInformation record; its failure message reads
@@ -107,9 +107,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         {
             Connection connection = arg1 as Connection;
 
-            SignatoryInformation s = (SignatoryInformation)validationRepository.GetFullItemById(connection.ParentEntityID, "SignatoryInformation", typeof(SignatoryInformation));
+            SignatoryInformation signatoryInformation = (SignatoryInformation)validationRepository.GetFullItemById(connection.ParentEntityID, "SignatoryInformation", typeof(SignatoryInformation));
 
-            return s == null ? false : true;
+            return signatoryInformation == null ? false : true;
         }
 
         /// <summary>

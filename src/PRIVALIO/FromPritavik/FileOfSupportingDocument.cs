@@ -92,9 +92,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         private bool FileExist(EntityBase arg1)
         {
             var modelObject = arg1 as Connection;
-            var rs = (File)validationRepository.GetFullItemById(modelObject.ChildEntityID, "File",
+            var file = (File)validationRepository.GetFullItemById(modelObject.ChildEntityID, "File",
                 typeof(File));
-            if (rs == null)
+            if (file == null)
             {
                 return false;
             }
@@ -107,9 +107,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         private bool SupportingDocumentExist(EntityBase arg1)
         {
             var modelObject = arg1 as Connection;
-            var rs = (SupportingDocument)validationRepository.GetFullItemById(modelObject.ParentEntityID, "SupportingDocument",
+            var supportingDocument = (SupportingDocument)validationRepository.GetFullItemById(modelObject.ParentEntityID, "SupportingDocument",
                 typeof(SupportingDocument));
-            if (rs == null)
+            if (supportingDocument == null)
             {
                 return false;
             }

@@ -92,9 +92,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         private bool ChildEntityExist(EntityBase arg1)
         {
             var modelObject = arg1 as Connection;
-            var rs = (SignatoryInformation)validationRepository.GetFullItemById(modelObject.ChildEntityID, "SignatoryInformation",
+            var signatoryInformation = (SignatoryInformation)validationRepository.GetFullItemById(modelObject.ChildEntityID, "SignatoryInformation",
                 typeof(SignatoryInformation));
-            if (rs == null)
+            if (signatoryInformation == null)
             {
                 return false;
             }
@@ -107,9 +107,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         private bool ParentEntityExist(EntityBase arg1)
         {
             var modelObject = arg1 as Connection;
-            var rs = (PRIVALIOWorkflow)validationRepository.GetFullItemById(modelObject.ParentEntityID, "PRIVALIOWorkflow",
+            var privalioWorkflow = (PRIVALIOWorkflow)validationRepository.GetFullItemById(modelObject.ParentEntityID, "PRIVALIOWorkflow",
                 typeof(PRIVALIOWorkflow));
-            if (rs == null)
+            if (privalioWorkflow == null)
             {
                 return false;
             }

@@ -59,9 +59,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
         private bool ChildEntityExist(EntityBase arg1)
         {
             var modelObject = arg1 as Connection;
-            var rs = (SupportingDocumentConfig)validationRepository.GetFullItemById(modelObject.ChildEntityID, "SupportingDocumentConfig",
+            var supportingDocumentConfig = (SupportingDocumentConfig)validationRepository.GetFullItemById(modelObject.ChildEntityID, "SupportingDocumentConfig",
                 typeof(SupportingDocumentConfig));
-            if (rs == null)
+            if (supportingDocumentConfig == null)
             {
                 return false;
             }

@@ -72,13 +72,6 @@ namespace TagValidators.Tests
         [InlineData("PRIVALIOWorkflowOfWorkflowPathDefined", "PRIVALIOWorkflow", "w9", "WorkflowPathDefined", "wp1", new[] { ": There is no PRIVALIOWorkflow for this parent id" })]
         [InlineData("FileOfSupportingDocument", "SupportingDocument", "sd1", "File", "f1", new string[0])]
         [InlineData("SupportingDocumentConfigOfWorkflowPathDefined", "WorkflowPathDefined", "wp1", "SupportingDocumentConfig", "sc9", new[] { ": There is no entry for this child id" })]
-        public void ALinkPassesBetweenSavedRecordsOfItsKindsAndNamesTheMissingOne(string validator, string parentName, string parentId,
-            string childName, string childId, string[] failures)
-        {
-            Assert.Equal(failures, Host.Check(null, validator, Host.Link(parentName, parentId, childName, childId), Privalio(), "u1"));
-        }
-
-        [Theory]
         [InlineData("FileOfSignatoryInformation", "SignatoryInformation", "si1", "File", "f1", new string[0])]
         [InlineData("FileOfSignatoryInformation", "SignatoryInformation", "si9", "File", "f1", new[] { ": There is no file for this parent id" })]
         [InlineData("SignatoryInformationOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "SignatoryInformation", "si1", new string[0])]
@@ -86,8 +79,8 @@ namespace TagValidators.Tests
         [InlineData("SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w1", "SupportingDocument", "sd1", new string[0])]
         [InlineData("SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w9", "SupportingDocument", "sd1", new[] { ": There is no entry for this parent id" })]
         [InlineData("SupportingDocumentOfPRIVALIOWorkflow", "PRIVALIOWorkflow", "w9", "SupportingDocument", "sd9", new[] { ": There is no entry for this child id", ": There is no entry for this parent id" })]
-        public void SignatoryAndSupportingDocumentLinksAreChecked(string validator,
-            string parentName, string parentId, string childName, string childId, string[] failures)
+        public void ALinkPassesBetweenSavedRecordsOfItsKindsAndNamesTheMissingOne(string validator, string parentName, string parentId,
+            string childName, string childId, string[] failures)
         {
             Assert.Equal(failures, Host.Check(null, validator, Host.Link(parentName, parentId, childName, childId), Privalio(), "u1"));
         }

@@ -4,6 +4,7 @@ using FluentValidation;
 using FluentValidation.Results;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PELROMEX;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.Infrastructure;
 using Dalsalix.Zalvalor.TagValidator;
@@ -11,8 +12,8 @@ using Dalsalix.Zalvalor.TagValidator;
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PELROMEX
 {
     /// <summary>
-    /// Accepts a Connection only when the parent id resolves to a tagged Tournament and the child
-    /// id resolves to a tagged GameTeam.
+    /// Accepts a Connection only when the parent id resolves to a saved Person and the child id
+    /// resolves to a tagged Verdict.
     /// </summary>
     public class IsValidVerdictOfPerson : ITagSpecificValidator
     {
@@ -43,24 +44,24 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PELR
         }
 
         /// <summary>
-        /// Fails on a missing Tournament, null Tags, or an absent "Is-Valid-Tournament" tag.
+        /// Fails on a missing Person.
         /// </summary>
         private bool IsParentExists(string parentEntityID)
         {
             // The "as" cast yields null for a record of another type, which fails the check.
-            var tournament = this.validationRepository.GetFullItemById(parentEntityID, "Tournament", typeof(Tournament)) as Tournament;
+            var person = this.validationRepository.GetFullItemById(parentEntityID, "Person", typeof(Person)) as Person;
 
-            return tournament != null && tournament.Tags != null && tournament.Tags.Contains("Is-Valid-Tournament");
+            return person != null;
         }
 
         /// <summary>
-        /// Fails unless the child is a GameTeam tagged "Is-Valid-Team".
+        /// Fails unless the child is a Verdict tagged "Is-Valid-Verdict".
         /// </summary>
         private bool IsChildExits(string childEntityID)
         {
-            var gameTeam = this.validationRepository.GetFullItemById(childEntityID, "GameTeam", typeof(GameTeam)) as GameTeam;
+            var verdict = this.validationRepository.GetFullItemById(childEntityID, "Verdict", typeof(Verdict)) as Verdict;
 
-            return gameTeam != null && gameTeam.Tags != null && gameTeam.Tags.Contains("Is-Valid-Team");
+            return verdict != null && verdict.Tags != null && verdict.Tags.Contains("Is-Valid-Verdict");
         }
 
         public override ValidationResult IsSatisfiedby(EntityBase entity)

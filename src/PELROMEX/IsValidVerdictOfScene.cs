@@ -11,8 +11,8 @@ using Dalsalix.Zalvalor.TagValidator;
 namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PELROMEX
 {
     /// <summary>
-    /// Accepts a Connection only when the parent id resolves to a tagged Tournament and the child
-    /// id resolves to a tagged GameTeam.
+    /// Accepts a Connection only when the parent id resolves to a tagged Scene and the child id
+    /// resolves to a tagged Verdict.
     /// </summary>
     public class IsValidVerdictOfScene : ITagSpecificValidator
     {
@@ -43,24 +43,24 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PELR
         }
 
         /// <summary>
-        /// Fails on a missing Tournament, null Tags, or an absent "Is-Valid-Tournament" tag.
+        /// Fails on a missing Scene, null Tags, or an absent "Is-Valid-Scene" tag.
         /// </summary>
         private bool IsParentExists(string parentEntityID)
         {
             // The "as" cast yields null for a record of another type, which fails the check.
-            var tournament = this.validationRepository.GetFullItemById(parentEntityID, "Tournament", typeof(Tournament)) as Tournament;
+            var scene = this.validationRepository.GetFullItemById(parentEntityID, "Scene", typeof(Scene)) as Scene;
 
-            return tournament != null && tournament.Tags != null && tournament.Tags.Contains("Is-Valid-Tournament");
+            return scene != null && scene.Tags != null && scene.Tags.Contains("Is-Valid-Scene");
         }
 
         /// <summary>
-        /// Fails unless the child is a GameTeam tagged "Is-Valid-Team".
+        /// Fails unless the child is a Verdict tagged "Is-Valid-Verdict".
         /// </summary>
         private bool IsChildExits(string childEntityID)
         {
-            var team = this.validationRepository.GetFullItemById(childEntityID, "GameTeam", typeof(GameTeam)) as GameTeam;
+            var verdict = this.validationRepository.GetFullItemById(childEntityID, "Verdict", typeof(Verdict)) as Verdict;
 
-            return team != null && team.Tags != null && team.Tags.Contains("Is-Valid-Team");
+            return verdict != null && verdict.Tags != null && verdict.Tags.Contains("Is-Valid-Verdict");
         }
 
         public override ValidationResult IsSatisfiedby(EntityBase entity)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PELROMEX;
+using Dalsalix.Zalvalor.DataDefination.Core.PrimaryEntities.PlatformDataService;
 using Dalsalix.Zalvalor.Entity;
 using Dalsalix.Zalvalor.TagValidator;
 using Xunit;
@@ -26,7 +27,9 @@ namespace TagValidators.Tests
                 new Scene { ItemId = "s1", Tags = new[] { "Is-Valid-Scene" } },
                 new Scene { ItemId = "s2" },
                 new Camera { ItemId = "c1", Tags = new[] { "Is-Valid-Camera" } },
-                new Clip { ItemId = "cl1", Tags = new[] { "Is-Valid-Clip" } });
+                new Clip { ItemId = "cl1", Tags = new[] { "Is-Valid-Clip" } },
+                new Verdict { ItemId = "v1", Tags = new[] { "Is-Valid-Verdict" } },
+                new Person { ItemId = "p1" });
         }
 
         [Fact]
@@ -48,6 +51,9 @@ namespace TagValidators.Tests
         [InlineData("IsValidOfficialOfTeam", "gt1", "o2", new[] { "ChildEntityID: Invalid Child" })]
         [InlineData("IsValidSceneOfGame", "g1", "s1", new string[0])]
         [InlineData("IsValidTeamOfTournament", "t2", "gt1", new[] { "ParentEntityID: Invalid Parent" })]
+        [InlineData("IsValidVerdictOfPerson", "p1", "v1", new string[0])]
+        [InlineData("IsValidVerdictOfPerson", "t1", "v1", new[] { "ParentEntityID: Invalid Parent" })]
+        [InlineData("IsValidVerdictOfScene", "s1", "v1", new string[0])]
         public void LinksNeedBothEndsStoredAsTheirClassAndTaggedValid(string validator, string parentId, string childId, string[] failures)
         {
             Assert.Equal(failures, Host.Check(null, validator, Host.Link("Parent", parentId, "Child", childId), Pelromex(), "u1"));

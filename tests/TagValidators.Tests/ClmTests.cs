@@ -36,6 +36,8 @@ namespace TagValidators.Tests
         [Theory]
         [InlineData("s1", "z1", "08:30-09:00", false)]
         [InlineData("s1", "z1", "08:00-08:45", false)]
+        [InlineData("s1", "z1", "08:00-09:30", false)]
+        [InlineData("s1", "z1", "0830", false)]
         [InlineData("s1", "z1", "09:00-09:30", true)]
         [InlineData("s1", "z1", "07:30-08:30", true)]
         [InlineData("s1", "z2", "08:30-09:00", true)]
@@ -48,6 +50,20 @@ namespace TagValidators.Tests
             booked.ScheduleEndDateTime = new DateTime(2026, 1, 15, 8, 0, 0, DateTimeKind.Utc);
             Assert.Equal(free ? new string[0] : new[] { ": Selected slot not available" },
                 Host.Check(null, "IsValidShipment", Shipment(itemId, zone, slot), Host.Store(booked), "u1"));
+        }
+
+        [Fact]
+        public void ANonGuidSiteOrAMissingSlotListFailsValidationInsteadOfThrowing()
+        {
+            var shipment = Shipment("s1", "z1", "10:00-10:30");
+            shipment.SiteId = "site-7";
+            Assert.Equal(new[] { "SiteId: Site Id should not be empty Guid" }, Host.Check(null, "IsValidShipment", shipment, Host.Store(), "u1"));
+            var booked = Shipment("s0", "z1");
+            booked.ScheduleDate = new DateTime(2026, 1, 15, 7, 30, 0, DateTimeKind.Utc);
+            shipment = Shipment("s1", "z1");
+            shipment.Slot = null;
+            Assert.Equal(new[] { "Slot: 'Slot' must not be empty.", "Slot: Slot can not be empty or null" },
+                Host.Check(null, "IsValidShipment", shipment, Host.Store(booked), "u1"));
         }
 
         [Theory]

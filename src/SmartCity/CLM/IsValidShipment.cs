@@ -44,9 +44,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             RuleFor(model => model.OrganizationId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Organization Id require (IsValidShipment)");
             RuleFor(model => model.SiteName).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("SiteName require (IsValidShipment)");
             RuleFor(model => model.SiteId).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Site Id require (IsValidShipment)");
-            // Guid.Parse throws on a null or non-GUID SiteId. The NotEmpty rule above is a
-            // separate rule and does not stop this one from running.
-            RuleFor(model => model.SiteId).Must(siteId => Guid.Parse(siteId) != Guid.Empty).WithMessage("Site Id should not be empty Guid");
+            // A null or non-GUID SiteId fails here as well. The NotEmpty rule above is a separate
+            // rule and does not stop this one from running.
+            RuleFor(model => model.SiteId).Must(siteId => Guid.TryParse(siteId, out var siteGuid) && siteGuid != Guid.Empty).WithMessage("Site Id should not be empty Guid");
             RuleFor(model => model.Slot).Cascade(CascadeMode.StopOnFirstFailure).NotNull().NotEmpty().WithMessage("Slot is required (IsValidShipment)");
 
             RuleFor(model => model.VehicleNumber).Cascade(CascadeMode.StopOnFirstFailure).Must(IsValidVechicleNumber).WithMessage("Vehicle number length should not be greater than 50");
@@ -89,17 +89,21 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
             // With no other bookings that day every slot is free, so Slot is never parsed.
             if (shipments != null && shipments.Count > 0)
             {
-                var slotList = shipment.Slot.ToList();
+                var slotList = (shipment.Slot ?? new string[0]).ToList();
                 foreach (var item in slotList)
                 {
                     string[] times = item.Split("-".ToCharArray());
+                    // An entry without its "-" or ":" separators names no slot that can be booked.
+                    if (times.Length < 2 || !times[0].Contains(":") || !times[1].Contains(":"))
+                    {
+                        return false;
+                    }
                     string fromTime = times[0];
                     string toTime = times[1];
                     DateTime ondate = shipment.ScheduleStartDateTime;
-                    // Each slot string is read as "HH:mm-HH:mm"; an entry without "-" or ":"
-                    // throws instead of failing validation. The hours and minutes are taken on the
-                    // booking's date and converted from Central European Standard Time to UTC,
-                    // e.g. "08:30-09:00" in winter gives 07:30 to 08:00 UTC.
+                    // Each slot string is read as "HH:mm-HH:mm". The hours and minutes are taken
+                    // on the booking's date and converted from Central European Standard Time to
+                    // UTC, e.g. "08:30-09:00" in winter gives 07:30 to 08:00 UTC.
                     DateTime currentSlotStartDateTime = TimeZoneInfo.ConvertTimeToUtc(new DateTime(ondate.Year, ondate.Month, ondate.Day, Convert.ToInt32(fromTime.Split(":".ToCharArray())[0]), Convert.ToInt32(fromTime.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time"));
                     DateTime currentSlotEndDateTime = TimeZoneInfo.ConvertTimeToUtc(new DateTime(ondate.Year, ondate.Month, ondate.Day, Convert.ToInt32(toTime.Split(":".ToCharArray())[0]), Convert.ToInt32(toTime.Split(":".ToCharArray())[1]), 0), TimeZoneInfo.FindSystemTimeZoneById("Central European Standard Time"));
 
@@ -112,10 +116,9 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.Smar
                         return false;
                     }
 
-                    // A slot also clashes when its end falls in (existing start, existing end]. A
-                    // slot that fully covers a shorter booking has neither end inside it and is
-                    // not caught by these two checks.
-                    slotResults = shipments.Where(s => currentSlotEndDateTime > s.ScheduleStartDateTime && currentSlotEndDateTime <= s.ScheduleEndDateTime).ToList();
+                    // A slot also clashes when it ends after an existing booking starts and starts
+                    // before that booking ends, which catches a slot that covers a shorter booking.
+                    slotResults = shipments.Where(s => currentSlotEndDateTime > s.ScheduleStartDateTime && currentSlotStartDateTime < s.ScheduleEndDateTime).ToList();
                     if (slotResults.Count > 0)
                     {
                         return false;

@@ -20,6 +20,8 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
 
         public SaaCourseRating(IValidationRepository validationRepository, ISimpleLogger zalvalorLogger, SecurityContext siteToken)
         {
+            this.validationRepository = validationRepository;
+
             When(model => model.GetType() == typeof(Connection), () =>
             {
                 RuleFor(model => ((Connection)model).EmbededInfo).Cascade(CascadeMode.StopOnFirstFailure).Must(hasUserAlreadyRated)
@@ -57,9 +59,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
         //Main Validation : to disallow unauthorized rating bypassing
         private bool isValidUserCountUpdateRequest(EntityBase arg1, string userCount)
         {
-            var courseRating = arg1 as CourseRating;
+            // The count to compare with is the saved rating's; a rating not saved yet counts from 0.
+            var courseRating = validationRepository.GetFullItemById(arg1.ItemId, "CourseRating", typeof(CourseRating)) as CourseRating;
 
-            var existingUserCount = Convert.ToInt32(courseRating.UserCount);
+            var existingUserCount = Convert.ToInt32(courseRating?.UserCount);
             var requestedUserCount = Convert.ToInt32(userCount);
 
 

@@ -12,8 +12,10 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.SLPP
     {
         private readonly IValidationRepository validationRepository;
 
-        public SaaUserCourseConnect()
+        public SaaUserCourseConnect(IValidationRepository validationRepository)
         {
+            this.validationRepository = validationRepository;
+
             RuleFor(model => ((Connection)model).ParentEntityID).Cascade(CascadeMode.StopOnFirstFailure).Must(IsConnectionAlreadyExist)
                 .WithMessage("No connection exist between Course and Form");
         }

@@ -19,7 +19,8 @@ namespace TagValidators.Tests
                 new File { ItemId = "f1" },
                 new Course { ItemId = "co1", CourseCategory = "self-learning" },
                 new Course { ItemId = "co2", CourseCategory = "classroom" },
-                new AutoSuggestionTag { ItemId = "a1", Name = "Finance", NameMirror = "finance" });
+                new AutoSuggestionTag { ItemId = "a1", Name = "Finance", NameMirror = "finance" },
+                new CourseRating { ItemId = "cr1", RatingCount = 4, UserCount = "3" });
         }
 
         private static NetworkPartner Partner(int customers = 12, double production = 10.5, string name = "N", string description = "D", string logo = "L")
@@ -83,14 +84,15 @@ namespace TagValidators.Tests
         }
 
         [Theory]
-        [InlineData(0, false)]
-        [InlineData(1, true)]
-        [InlineData(5, true)]
-        [InlineData(6, false)]
-        public void CourseRatingIsFromOneToFive(int rating, bool valid)
+        [InlineData(0, "3", "RatingCount: Validation Failed : Rating Must be a valid integer within 0 - 5.")]
+        [InlineData(1, "3", null)]
+        [InlineData(5, "4", null)]
+        [InlineData(6, "3", "RatingCount: Validation Failed : Rating Must be a valid integer within 0 - 5.")]
+        [InlineData(5, "5", "UserCount: Validation Failed : You must increment the user count by one")]
+        public void CourseRatingIsFromOneToFiveAndAddsAtMostOneUserToTheSavedCount(int rating, string userCount, string failure)
         {
-            var failures = Host.Check(null, "SaaCourseRating", new CourseRating { RatingCount = rating, UserCount = "3" }, Slpp(), "u1");
-            Assert.Equal(valid ? new string[0] : new[] { "RatingCount: Validation Failed : Rating Must be a valid integer within 0 - 5." }, failures);
+            var failures = Host.Check(null, "SaaCourseRating", new CourseRating { ItemId = "cr1", RatingCount = rating, UserCount = userCount }, Slpp(), "u1");
+            Assert.Equal(failure == null ? new string[0] : new[] { failure }, failures);
         }
     }
 }

@@ -407,110 +407,110 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                             failures.Add(new ValidationFailure("FBOTINOneReasonExplanation", "Validation failed."));
                         }
                     }
+                }
 
-                    // When the owner confirms the tax details, slots two to four are not checked
-                    // at all, whatever they contain.
-                    if (IsFBOTINConfirmed == false)
+                // When the owner confirms the tax details, slots two to four are not checked
+                // at all, whatever they contain.
+                if (IsFBOTINConfirmed == false)
+                {
+                    // The second tax slot is optional and is validated only once a country has
+                    // been entered. That makes the empty-country half of the next check
+                    // unreachable, so only the length rule can fail for the country here.
+                    // Slots three and four follow the same rule.
+                    if ((string.IsNullOrEmpty(FBOTINTwoCountry)) == false)
                     {
-                        // The second tax slot is optional and is validated only once a country has
-                        // been entered. That makes the empty-country half of the next check
-                        // unreachable, so only the length rule can fail for the country here.
-                        // Slots three and four follow the same rule.
-                        if ((string.IsNullOrEmpty(FBOTINTwoCountry)) == false)
+                        if (string.IsNullOrEmpty(FBOTINTwoCountry) || FBOTINTwoCountry.IsTextLengthValid() == false)
                         {
-                            if (string.IsNullOrEmpty(FBOTINTwoCountry) || FBOTINTwoCountry.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("FBOTINTwoCountry", "Validation failed."));
-                            }
-
-
-                            if (string.IsNullOrEmpty(FBOTINTwo) || FBOTINTwo.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("FBOTINTwo", "Validation failed."));
-                            }
-
-                            if (string.IsNullOrEmpty(FBOTINTwo))
-                            {
-                                if (string.IsNullOrEmpty(FBOTINTwoReason) || FBOTINTwoReason.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FBOTINTwoReason", "Validation failed."));
-                                }
-
-
-                                if (FBOTINTwoReason == "UNABLE_TO_OBTAIN_TIN")
-                                {
-                                    if (string.IsNullOrEmpty(FBOTINTwoReasonExplanation) || FBOTINTwoReasonExplanation.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("FBOTINTwoReasonExplanation", "Validation failed."));
-                                    }
-                                }
-                            }
-                        }
-
-                        if ((string.IsNullOrEmpty(FBOTINThreeCountry)) == false)
-                        {
-                            if (string.IsNullOrEmpty(FBOTINThreeCountry) || FBOTINThreeCountry.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("FBOTINThreeCountry", "Validation failed."));
-                            }
-
-
-                            if (string.IsNullOrEmpty(FBOTINThree) || FBOTINThree.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("FBOTINThree", "Validation failed."));
-                            }
-
-                            if (string.IsNullOrEmpty(FBOTINThree))
-                            {
-                                if (string.IsNullOrEmpty(FBOTINThreeReason) || FBOTINThreeReason.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FBOTINThreeReason", "Validation failed."));
-                                }
-
-
-                                if (FBOTINThreeReason == "UNABLE_TO_OBTAIN_TIN")
-                                {
-                                    if (string.IsNullOrEmpty(FBOTINThreeReasonExplanation) || FBOTINThreeReasonExplanation.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("FBOTINThreeReasonExplanation", "Validation failed."));
-                                    }
-                                }
-                            }
-                        }
-
-                        if ((string.IsNullOrEmpty(FBOTINFourCountry)) == false)
-                        {
-                            if (string.IsNullOrEmpty(FBOTINFourCountry) || FBOTINFourCountry.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("FBOTINFourCountry", "Validation failed."));
-                            }
-
-
-                            if (string.IsNullOrEmpty(FBOTINFour) || FBOTINFour.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("FBOTINFour", "Validation failed."));
-                            }
-
-                            if (string.IsNullOrEmpty(FBOTINFour))
-                            {
-                                if (string.IsNullOrEmpty(FBOTINFourReason) || FBOTINFourReason.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FBOTINFourReason", "Validation failed."));
-                                }
-
-
-                                if (FBOTINFourReason == "UNABLE_TO_OBTAIN_TIN")
-                                {
-                                    if (string.IsNullOrEmpty(FBOTINFourReasonExplanation) || FBOTINFourReasonExplanation.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("FBOTINFourReasonExplanation", "Validation failed."));
-                                    }
-                                }
-                            }
+                            failures.Add(new ValidationFailure("FBOTINTwoCountry", "Validation failed."));
                         }
 
 
+                        if (string.IsNullOrEmpty(FBOTINTwo) || FBOTINTwo.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("FBOTINTwo", "Validation failed."));
+                        }
+
+                        if (string.IsNullOrEmpty(FBOTINTwo))
+                        {
+                            if (string.IsNullOrEmpty(FBOTINTwoReason) || FBOTINTwoReason.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FBOTINTwoReason", "Validation failed."));
+                            }
+
+
+                            if (FBOTINTwoReason == "UNABLE_TO_OBTAIN_TIN")
+                            {
+                                if (string.IsNullOrEmpty(FBOTINTwoReasonExplanation) || FBOTINTwoReasonExplanation.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("FBOTINTwoReasonExplanation", "Validation failed."));
+                                }
+                            }
+                        }
                     }
+
+                    if ((string.IsNullOrEmpty(FBOTINThreeCountry)) == false)
+                    {
+                        if (string.IsNullOrEmpty(FBOTINThreeCountry) || FBOTINThreeCountry.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("FBOTINThreeCountry", "Validation failed."));
+                        }
+
+
+                        if (string.IsNullOrEmpty(FBOTINThree) || FBOTINThree.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("FBOTINThree", "Validation failed."));
+                        }
+
+                        if (string.IsNullOrEmpty(FBOTINThree))
+                        {
+                            if (string.IsNullOrEmpty(FBOTINThreeReason) || FBOTINThreeReason.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FBOTINThreeReason", "Validation failed."));
+                            }
+
+
+                            if (FBOTINThreeReason == "UNABLE_TO_OBTAIN_TIN")
+                            {
+                                if (string.IsNullOrEmpty(FBOTINThreeReasonExplanation) || FBOTINThreeReasonExplanation.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("FBOTINThreeReasonExplanation", "Validation failed."));
+                                }
+                            }
+                        }
+                    }
+
+                    if ((string.IsNullOrEmpty(FBOTINFourCountry)) == false)
+                    {
+                        if (string.IsNullOrEmpty(FBOTINFourCountry) || FBOTINFourCountry.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("FBOTINFourCountry", "Validation failed."));
+                        }
+
+
+                        if (string.IsNullOrEmpty(FBOTINFour) || FBOTINFour.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("FBOTINFour", "Validation failed."));
+                        }
+
+                        if (string.IsNullOrEmpty(FBOTINFour))
+                        {
+                            if (string.IsNullOrEmpty(FBOTINFourReason) || FBOTINFourReason.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FBOTINFourReason", "Validation failed."));
+                            }
+
+
+                            if (FBOTINFourReason == "UNABLE_TO_OBTAIN_TIN")
+                            {
+                                if (string.IsNullOrEmpty(FBOTINFourReasonExplanation) || FBOTINFourReasonExplanation.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("FBOTINFourReasonExplanation", "Validation failed."));
+                                }
+                            }
+                        }
+                    }
+
+
                 }
             }
 
@@ -708,7 +708,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                                     failures.Add(new ValidationFailure("SBOTINThree", "Validation failed."));
                                 }
 
-                                if (string.IsNullOrEmpty(SBOTINThree) == false)
+                                if (string.IsNullOrEmpty(SBOTINThree))
                                 {
                                     if (string.IsNullOrEmpty(SBOTINThreeReason) || SBOTINThreeReason.IsTextLengthValid() == false)
                                     {
@@ -739,7 +739,7 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                                     failures.Add(new ValidationFailure("SBOTINFour", "Validation failed."));
                                 }
 
-                                if (string.IsNullOrEmpty(SBOTINFour) == false)
+                                if (string.IsNullOrEmpty(SBOTINFour))
                                 {
                                     if (string.IsNullOrEmpty(SBOTINFourReason) || SBOTINFourReason.IsTextLengthValid() == false)
                                     {
@@ -771,470 +771,469 @@ namespace Dalsalix.Zalvalor.DataDefination.TagValidators.TagBasedValidators.PRIV
                         }
 
                     }
+                }
 
 
 
-                    if (AddThirdBeneficialOwner == "YES")
+                if (AddThirdBeneficialOwner == "YES")
+                {
+                    if (string.IsNullOrEmpty(TBOTitle) || TBOTitle.IsTextLengthValid() == false)
                     {
-                        if (string.IsNullOrEmpty(TBOTitle) || TBOTitle.IsTextLengthValid() == false)
+                        failures.Add(new ValidationFailure("TBOTitle", "Validation failed."));
+                    }
+
+
+
+                    // The third owner's detailed checks run only for the exact title "OTHERS".
+                    if (TBOTitle == "OTHERS")
+                    {
+                        if (string.IsNullOrEmpty(TBOOtherTitle) || TBOOtherTitle.IsTextLengthValid() == false)
                         {
-                            failures.Add(new ValidationFailure("TBOTitle", "Validation failed."));
+                            failures.Add(new ValidationFailure("TBOOtherTitle", "Validation failed."));
                         }
 
 
 
-                        // The third owner's detailed checks run only for the exact title "OTHERS".
-                        if (TBOTitle == "OTHERS")
+                        if (string.IsNullOrEmpty(TBOOtherSurname) || TBOOtherSurname.IsTextLengthValid() == false)
                         {
-                            if (string.IsNullOrEmpty(TBOOtherTitle) || TBOOtherTitle.IsTextLengthValid() == false)
+                            failures.Add(new ValidationFailure("TBOOtherSurname", "Validation failed."));
+                        }
+
+
+
+                        if (IsTBOOtherFirstNameApplicable == false)
+                        {
+                            if (string.IsNullOrEmpty(TBOOtherFirstName) || TBOOtherFirstName.IsTextLengthValid() == false)
                             {
-                                failures.Add(new ValidationFailure("TBOOtherTitle", "Validation failed."));
+                                failures.Add(new ValidationFailure("TBOOtherFirstName", "Validation failed."));
                             }
+                        }
+
+                        if (string.IsNullOrEmpty(TBOOtherStreet) || TBOOtherStreet.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherStreet", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherSurname) || TBOOtherSurname.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherSurname", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOOtherPostcode) || TBOOtherPostcode.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherPostcode", "Validation failed."));
+                        }
 
 
 
-                            if (IsTBOOtherFirstNameApplicable == false)
-                            {
-                                if (string.IsNullOrEmpty(TBOOtherFirstName) || TBOOtherFirstName.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("TBOOtherFirstName", "Validation failed."));
-                                }
-                            }
-
-                            if (string.IsNullOrEmpty(TBOOtherStreet) || TBOOtherStreet.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherStreet", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOOtherCountry) || TBOOtherCountry.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherCountry", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherPostcode) || TBOOtherPostcode.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherPostcode", "Validation failed."));
-                            }
+                        if (ValidatorHelpers.IsValidDateOfBirth(TBOOtherDateOfBirth) == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherDateOfBirth", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherCountry) || TBOOtherCountry.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherCountry", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOOtherBirthPlace) || TBOOtherBirthPlace.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherBirthPlace", "Validation failed."));
+                        }
 
 
 
-                            if (ValidatorHelpers.IsValidDateOfBirth(TBOOtherDateOfBirth) == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherDateOfBirth", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOOtherNationality) || TBOOtherNationality.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherNationality", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherBirthPlace) || TBOOtherBirthPlace.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherBirthPlace", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOOtherOccupation) || TBOOtherOccupation.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherOccupation", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherNationality) || TBOOtherNationality.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherNationality", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOOtherPassportNumber) || TBOOtherPassportNumber.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOOtherPassportNumber", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherOccupation) || TBOOtherOccupation.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherOccupation", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOTINOneCountry) || TBOTINOneCountry.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOTINOneCountry", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOOtherPassportNumber) || TBOOtherPassportNumber.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOOtherPassportNumber", "Validation failed."));
-                            }
+                        if (string.IsNullOrEmpty(TBOTINOne) || TBOTINOne.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBOTINOne", "Validation failed."));
+                        }
 
 
 
-                            if (string.IsNullOrEmpty(TBOTINOneCountry) || TBOTINOneCountry.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOTINOneCountry", "Validation failed."));
-                            }
-
-
-
-                            if (string.IsNullOrEmpty(TBOTINOne) || TBOTINOne.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBOTINOne", "Validation failed."));
-                            }
-
-
-
+                        if (string.IsNullOrEmpty(TBOTINOne))
+                        {
                             if (string.IsNullOrEmpty(TBOTINOneReason) || TBOTINOneReason.IsTextLengthValid() == false)
                             {
                                 failures.Add(new ValidationFailure("TBOTINOneReason", "Validation failed."));
                             }
 
-                            if (string.IsNullOrEmpty(TBOTINOne) == false)
+
+                            if (TBOTINOneReason == "UNABLE_TO_OBTAIN_TIN")
                             {
-
-
-                                if (TBOTINOneReason == "UNABLE_TO_OBTAIN_TIN")
+                                if (string.IsNullOrEmpty(TBOTINOneReasonExplanation) || TBOTINOneReasonExplanation.IsTextLengthValid() == false)
                                 {
-                                    if (string.IsNullOrEmpty(TBOTINOneReasonExplanation) || TBOTINOneReasonExplanation.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINOneReasonExplanation", "Validation failed."));
-                                    }
+                                    failures.Add(new ValidationFailure("TBOTINOneReasonExplanation", "Validation failed."));
                                 }
-                            }
-
-                            // A confirmed flag on the third owner skips tax slots two to four.
-                            if (IsTBOTINConfirmed == false)
-                            {
-                                // As for the other owners, a third-owner tax slot is looked at
-                                // only when its country is filled in.
-                                if ((string.IsNullOrEmpty(TBOTINTwoCountry)) == false)
-                                {
-                                    if (string.IsNullOrEmpty(TBOTINTwoCountry) || TBOTINTwoCountry.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINTwoCountry", "Validation failed."));
-                                    }
-
-
-                                    if (string.IsNullOrEmpty(TBOTINTwo) || TBOTINTwo.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINTwo", "Validation failed."));
-                                    }
-
-
-                                    if (string.IsNullOrEmpty(TBOTINTwo) == false)
-                                    {
-                                        if (string.IsNullOrEmpty(TBOTINTwoReason) || TBOTINTwoReason.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("TBOTINTwoReason", "Validation failed."));
-                                        }
-
-
-                                        if (TBOTINTwoReason == "UNABLE_TO_OBTAIN_TIN")
-                                        {
-                                            if (string.IsNullOrEmpty(TBOTINTwoReasonExplanation) || TBOTINTwoReasonExplanation.IsTextLengthValid() == false)
-                                            {
-                                                failures.Add(new ValidationFailure("TBOTINTwoReasonExplanation", "Validation failed."));
-                                            }
-                                        }
-                                    }
-                                }
-
-                                if ((string.IsNullOrEmpty(TBOTINThreeCountry)) == false)
-                                {
-                                    if (string.IsNullOrEmpty(TBOTINThreeCountry) || TBOTINThreeCountry.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINThreeCountry", "Validation failed."));
-                                    }
-
-
-                                    if (string.IsNullOrEmpty(TBOTINThree) || TBOTINThree.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINThree", "Validation failed."));
-                                    }
-
-
-                                    if (string.IsNullOrEmpty(TBOTINThree) == false)
-                                    {
-                                        if (string.IsNullOrEmpty(TBOTINThreeReason) || TBOTINThreeReason.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("TBOTINThreeReason", "Validation failed."));
-                                        }
-
-
-                                        if (TBOTINThreeReason == "UNABLE_TO_OBTAIN_TIN")
-                                        {
-                                            if (string.IsNullOrEmpty(TBOTINThreeReasonExplanation) || TBOTINThreeReasonExplanation.IsTextLengthValid() == false)
-                                            {
-                                                failures.Add(new ValidationFailure("TBOTINThreeReasonExplanation", "Validation failed."));
-                                            }
-                                        }
-                                    }
-                                }
-
-                                if ((string.IsNullOrEmpty(TBOTINFourCountry)) == false)
-                                {
-                                    if (string.IsNullOrEmpty(TBOTINFourCountry) || TBOTINFourCountry.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINFourCountry", "Validation failed."));
-                                    }
-
-
-                                    if (string.IsNullOrEmpty(TBOTINFour) || TBOTINFour.IsTextLengthValid() == false)
-                                    {
-                                        failures.Add(new ValidationFailure("TBOTINFour", "Validation failed."));
-                                    }
-
-
-                                    if (string.IsNullOrEmpty(TBOTINFour) == false)
-                                    {
-                                        if (string.IsNullOrEmpty(TBOTINFourReason) || TBOTINFourReason.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("TBOTINFourReason", "Validation failed."));
-                                        }
-
-
-                                        if (TBOTINFourReason == "UNABLE_TO_OBTAIN_TIN")
-                                        {
-                                            if (string.IsNullOrEmpty(TBOTINFourReasonExplanation) || TBOTINFourReasonExplanation.IsTextLengthValid() == false)
-                                            {
-                                                failures.Add(new ValidationFailure("TBOTINFourReasonExplanation", "Validation failed."));
-                                            }
-                                        }
-                                    }
-                                }
-                            }
-                            if (string.IsNullOrEmpty(TBORelationshipToThePolicyholder) || TBORelationshipToThePolicyholder.IsTextLengthValid() == false)
-                            {
-                                failures.Add(new ValidationFailure("TBORelationshipToThePolicyholder", "Validation failed."));
                             }
                         }
 
-
-                        if (string.IsNullOrEmpty(AddForthBeneficialOwner) || AddForthBeneficialOwner.IsTextLengthValid() == false)
+                        // A confirmed flag on the third owner skips tax slots two to four.
+                        if (IsTBOTINConfirmed == false)
                         {
-                            failures.Add(new ValidationFailure("AddForthBeneficialOwner", "Validation failed."));
+                            // As for the other owners, a third-owner tax slot is looked at
+                            // only when its country is filled in.
+                            if ((string.IsNullOrEmpty(TBOTINTwoCountry)) == false)
+                            {
+                                if (string.IsNullOrEmpty(TBOTINTwoCountry) || TBOTINTwoCountry.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("TBOTINTwoCountry", "Validation failed."));
+                                }
+
+
+                                if (string.IsNullOrEmpty(TBOTINTwo) || TBOTINTwo.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("TBOTINTwo", "Validation failed."));
+                                }
+
+
+                                if (string.IsNullOrEmpty(TBOTINTwo))
+                                {
+                                    if (string.IsNullOrEmpty(TBOTINTwoReason) || TBOTINTwoReason.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("TBOTINTwoReason", "Validation failed."));
+                                    }
+
+
+                                    if (TBOTINTwoReason == "UNABLE_TO_OBTAIN_TIN")
+                                    {
+                                        if (string.IsNullOrEmpty(TBOTINTwoReasonExplanation) || TBOTINTwoReasonExplanation.IsTextLengthValid() == false)
+                                        {
+                                            failures.Add(new ValidationFailure("TBOTINTwoReasonExplanation", "Validation failed."));
+                                        }
+                                    }
+                                }
+                            }
+
+                            if ((string.IsNullOrEmpty(TBOTINThreeCountry)) == false)
+                            {
+                                if (string.IsNullOrEmpty(TBOTINThreeCountry) || TBOTINThreeCountry.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("TBOTINThreeCountry", "Validation failed."));
+                                }
+
+
+                                if (string.IsNullOrEmpty(TBOTINThree) || TBOTINThree.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("TBOTINThree", "Validation failed."));
+                                }
+
+
+                                if (string.IsNullOrEmpty(TBOTINThree))
+                                {
+                                    if (string.IsNullOrEmpty(TBOTINThreeReason) || TBOTINThreeReason.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("TBOTINThreeReason", "Validation failed."));
+                                    }
+
+
+                                    if (TBOTINThreeReason == "UNABLE_TO_OBTAIN_TIN")
+                                    {
+                                        if (string.IsNullOrEmpty(TBOTINThreeReasonExplanation) || TBOTINThreeReasonExplanation.IsTextLengthValid() == false)
+                                        {
+                                            failures.Add(new ValidationFailure("TBOTINThreeReasonExplanation", "Validation failed."));
+                                        }
+                                    }
+                                }
+                            }
+
+                            if ((string.IsNullOrEmpty(TBOTINFourCountry)) == false)
+                            {
+                                if (string.IsNullOrEmpty(TBOTINFourCountry) || TBOTINFourCountry.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("TBOTINFourCountry", "Validation failed."));
+                                }
+
+
+                                if (string.IsNullOrEmpty(TBOTINFour) || TBOTINFour.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("TBOTINFour", "Validation failed."));
+                                }
+
+
+                                if (string.IsNullOrEmpty(TBOTINFour))
+                                {
+                                    if (string.IsNullOrEmpty(TBOTINFourReason) || TBOTINFourReason.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("TBOTINFourReason", "Validation failed."));
+                                    }
+
+
+                                    if (TBOTINFourReason == "UNABLE_TO_OBTAIN_TIN")
+                                    {
+                                        if (string.IsNullOrEmpty(TBOTINFourReasonExplanation) || TBOTINFourReasonExplanation.IsTextLengthValid() == false)
+                                        {
+                                            failures.Add(new ValidationFailure("TBOTINFourReasonExplanation", "Validation failed."));
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        if (string.IsNullOrEmpty(TBORelationshipToThePolicyholder) || TBORelationshipToThePolicyholder.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("TBORelationshipToThePolicyholder", "Validation failed."));
+                        }
+                    }
+
+
+                    if (string.IsNullOrEmpty(AddForthBeneficialOwner) || AddForthBeneficialOwner.IsTextLengthValid() == false)
+                    {
+                        failures.Add(new ValidationFailure("AddForthBeneficialOwner", "Validation failed."));
+                    }
+
+
+
+                    // Only the exact value "YES" adds a fourth owner.
+                    if (AddForthBeneficialOwner == "YES")
+                    {
+                        if (string.IsNullOrEmpty(FrthBOTitle) || FrthBOTitle.IsTextLengthValid() == false)
+                        {
+                            failures.Add(new ValidationFailure("FrthBOTitle", "Validation failed."));
                         }
 
 
 
-                        // Only the exact value "YES" adds a fourth owner.
-                        if (AddForthBeneficialOwner == "YES")
+                        // The fourth owner's detailed checks run only for the exact title
+                        // "OTHERS".
+                        if (FrthBOTitle == "OTHERS")
                         {
-                            if (string.IsNullOrEmpty(FrthBOTitle) || FrthBOTitle.IsTextLengthValid() == false)
+                            if (string.IsNullOrEmpty(FrthBOOtherTitle) || FrthBOOtherTitle.IsTextLengthValid() == false)
                             {
-                                failures.Add(new ValidationFailure("FrthBOTitle", "Validation failed."));
+                                failures.Add(new ValidationFailure("FrthBOOtherTitle", "Validation failed."));
                             }
 
 
 
-                            // The fourth owner's detailed checks run only for the exact title
-                            // "OTHERS".
-                            if (FrthBOTitle == "OTHERS")
+                            if (string.IsNullOrEmpty(FrthBOOtherSurname) || FrthBOOtherSurname.IsTextLengthValid() == false)
                             {
-                                if (string.IsNullOrEmpty(FrthBOOtherTitle) || FrthBOOtherTitle.IsTextLengthValid() == false)
+                                failures.Add(new ValidationFailure("FrthBOOtherSurname", "Validation failed."));
+                            }
+
+
+
+                            if (IsFrthBOOtherFirstNameApplicable == false)
+                            {
+                                if (string.IsNullOrEmpty(FrthBOOtherFirstName) || FrthBOOtherFirstName.IsTextLengthValid() == false)
                                 {
-                                    failures.Add(new ValidationFailure("FrthBOOtherTitle", "Validation failed."));
+                                    failures.Add(new ValidationFailure("FrthBOOtherFirstName", "Validation failed."));
+                                }
+                            }
+
+                            if (string.IsNullOrEmpty(FrthBOOtherStreet) || FrthBOOtherStreet.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherStreet", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOOtherPostcode) || FrthBOOtherPostcode.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherPostcode", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOOtherCountry) || FrthBOOtherCountry.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherCountry", "Validation failed."));
+                            }
+
+
+
+                            if (ValidatorHelpers.IsValidDateOfBirth(FrthBOOtherDateOfBirth) == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherDateOfBirth", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOOtherBirthPlace) || FrthBOOtherBirthPlace.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherBirthPlace", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOOtherNationality) || FrthBOOtherNationality.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherNationality", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOOtherOccupation) || FrthBOOtherOccupation.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherOccupation", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOOtherPassportNumber) || FrthBOOtherPassportNumber.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOOtherPassportNumber", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOTINOneCountry) || FrthBOTINOneCountry.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOTINOneCountry", "Validation failed."));
+                            }
+
+
+
+                            if (string.IsNullOrEmpty(FrthBOTINOne) || FrthBOTINOne.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBOTINOne", "Validation failed."));
+                            }
+
+                            if (string.IsNullOrEmpty(FrthBOTINOne))
+                            {
+                                if (string.IsNullOrEmpty(FrthBOTINOneReason) || FrthBOTINOneReason.IsTextLengthValid() == false)
+                                {
+                                    failures.Add(new ValidationFailure("FrthBOTINOneReason", "Validation failed."));
                                 }
 
 
-
-                                if (string.IsNullOrEmpty(FrthBOOtherSurname) || FrthBOOtherSurname.IsTextLengthValid() == false)
+                                if (FrthBOTINOneReason == "UNABLE_TO_OBTAIN_TIN")
                                 {
-                                    failures.Add(new ValidationFailure("FrthBOOtherSurname", "Validation failed."));
-                                }
-
-
-
-                                if (IsFrthBOOtherFirstNameApplicable == false)
-                                {
-                                    if (string.IsNullOrEmpty(FrthBOOtherFirstName) || FrthBOOtherFirstName.IsTextLengthValid() == false)
+                                    if (string.IsNullOrEmpty(FrthBOTINOneReasonExplanation) || FrthBOTINOneReasonExplanation.IsTextLengthValid() == false)
                                     {
-                                        failures.Add(new ValidationFailure("FrthBOOtherFirstName", "Validation failed."));
+                                        failures.Add(new ValidationFailure("FrthBOTINOneReasonExplanation", "Validation failed."));
                                     }
                                 }
+                            }
 
-                                if (string.IsNullOrEmpty(FrthBOOtherStreet) || FrthBOOtherStreet.IsTextLengthValid() == false)
+                            // A confirmed flag on the fourth owner skips tax slots two to
+                            // four.
+                            if (IsFrthBOTINConfirmed == false)
+                            {
+                                // The fourth owner's optional tax slots are validated only
+                                // once a country is present.
+                                if ((string.IsNullOrEmpty(FrthBOTINTwoCountry)) == false)
                                 {
-                                    failures.Add(new ValidationFailure("FrthBOOtherStreet", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOOtherPostcode) || FrthBOOtherPostcode.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherPostcode", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOOtherCountry) || FrthBOOtherCountry.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherCountry", "Validation failed."));
-                                }
-
-
-
-                                if (ValidatorHelpers.IsValidDateOfBirth(FrthBOOtherDateOfBirth) == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherDateOfBirth", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOOtherBirthPlace) || FrthBOOtherBirthPlace.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherBirthPlace", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOOtherNationality) || FrthBOOtherNationality.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherNationality", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOOtherOccupation) || FrthBOOtherOccupation.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherOccupation", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOOtherPassportNumber) || FrthBOOtherPassportNumber.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOOtherPassportNumber", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOTINOneCountry) || FrthBOTINOneCountry.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOTINOneCountry", "Validation failed."));
-                                }
-
-
-
-                                if (string.IsNullOrEmpty(FrthBOTINOne) || FrthBOTINOne.IsTextLengthValid() == false)
-                                {
-                                    failures.Add(new ValidationFailure("FrthBOTINOne", "Validation failed."));
-                                }
-
-                                if (string.IsNullOrEmpty(FrthBOTINOne) == false)
-                                {
-                                    if (string.IsNullOrEmpty(FrthBOTINOneReason) || FrthBOTINOneReason.IsTextLengthValid() == false)
+                                    if (string.IsNullOrEmpty(FrthBOTINTwoCountry) || FrthBOTINTwoCountry.IsTextLengthValid() == false)
                                     {
-                                        failures.Add(new ValidationFailure("FrthBOTINOneReason", "Validation failed."));
+                                        failures.Add(new ValidationFailure("FrthBOTINTwoCountry", "Validation failed."));
                                     }
 
 
-                                    if (FrthBOTINOneReason == "UNABLE_TO_OBTAIN_TIN")
+                                    if (string.IsNullOrEmpty(FrthBOTINTwo) || FrthBOTINTwo.IsTextLengthValid() == false)
                                     {
-                                        if (string.IsNullOrEmpty(FrthBOTINOneReasonExplanation) || FrthBOTINOneReasonExplanation.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("FrthBOTINOneReasonExplanation", "Validation failed."));
-                                        }
-                                    }
-                                }
-
-                                // A confirmed flag on the fourth owner skips tax slots two to
-                                // four.
-                                if (IsFrthBOTINConfirmed == false)
-                                {
-                                    // The fourth owner's optional tax slots are validated only
-                                    // once a country is present.
-                                    if ((string.IsNullOrEmpty(FrthBOTINTwoCountry)) == false)
-                                    {
-                                        if (string.IsNullOrEmpty(FrthBOTINTwoCountry) || FrthBOTINTwoCountry.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("FrthBOTINTwoCountry", "Validation failed."));
-                                        }
-
-
-                                        if (string.IsNullOrEmpty(FrthBOTINTwo) || FrthBOTINTwo.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("FrthBOTINTwo", "Validation failed."));
-                                        }
-
-                                        if (string.IsNullOrEmpty(FrthBOTINTwo))
-                                        {
-                                            if (string.IsNullOrEmpty(FrthBOTINTwoReason) || FrthBOTINTwoReason.IsTextLengthValid() == false)
-                                            {
-                                                failures.Add(new ValidationFailure("FrthBOTINTwoReason", "Validation failed."));
-                                            }
-
-
-                                            if (FrthBOTINTwoReason == "UNABLE_TO_OBTAIN_TIN")
-                                            {
-                                                if (string.IsNullOrEmpty(FrthBOTINTwoReasonExplanation) || FrthBOTINTwoReasonExplanation.IsTextLengthValid() == false)
-                                                {
-                                                    failures.Add(new ValidationFailure("FrthBOTINTwoReasonExplanation", "Validation failed."));
-                                                }
-                                            }
-                                        }
+                                        failures.Add(new ValidationFailure("FrthBOTINTwo", "Validation failed."));
                                     }
 
-                                    if ((string.IsNullOrEmpty(FrthBOTINThreeCountry)) == false)
+                                    if (string.IsNullOrEmpty(FrthBOTINTwo))
                                     {
-                                        if (string.IsNullOrEmpty(FrthBOTINThreeCountry) || FrthBOTINThreeCountry.IsTextLengthValid() == false)
+                                        if (string.IsNullOrEmpty(FrthBOTINTwoReason) || FrthBOTINTwoReason.IsTextLengthValid() == false)
                                         {
-                                            failures.Add(new ValidationFailure("FrthBOTINThreeCountry", "Validation failed."));
+                                            failures.Add(new ValidationFailure("FrthBOTINTwoReason", "Validation failed."));
                                         }
 
 
-                                        if (string.IsNullOrEmpty(FrthBOTINThree) || FrthBOTINThree.IsTextLengthValid() == false)
+                                        if (FrthBOTINTwoReason == "UNABLE_TO_OBTAIN_TIN")
                                         {
-                                            failures.Add(new ValidationFailure("FrthBOTINThree", "Validation failed."));
-                                        }
-
-                                        if (string.IsNullOrEmpty(FrthBOTINThree))
-                                        {
-                                            if (string.IsNullOrEmpty(FrthBOTINThreeReason) || FrthBOTINThreeReason.IsTextLengthValid() == false)
+                                            if (string.IsNullOrEmpty(FrthBOTINTwoReasonExplanation) || FrthBOTINTwoReasonExplanation.IsTextLengthValid() == false)
                                             {
-                                                failures.Add(new ValidationFailure("FrthBOTINThreeReason", "Validation failed."));
-                                            }
-
-
-                                            if (FrthBOTINThreeReason == "UNABLE_TO_OBTAIN_TIN")
-                                            {
-                                                if (string.IsNullOrEmpty(FrthBOTINThreeReasonExplanation) || FrthBOTINThreeReasonExplanation.IsTextLengthValid() == false)
-                                                {
-                                                    failures.Add(new ValidationFailure("FrthBOTINThreeReasonExplanation", "Validation failed."));
-                                                }
-                                            }
-                                        }
-                                    }
-
-                                    if ((string.IsNullOrEmpty(FrthBOTINFourCountry)) == false)
-                                    {
-                                        if (string.IsNullOrEmpty(FrthBOTINFourCountry) || FrthBOTINFourCountry.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("FrthBOTINFourCountry", "Validation failed."));
-                                        }
-
-
-                                        if (string.IsNullOrEmpty(FrthBOTINFour) || FrthBOTINFour.IsTextLengthValid() == false)
-                                        {
-                                            failures.Add(new ValidationFailure("FrthBOTINFour", "Validation failed."));
-                                        }
-
-                                        if (string.IsNullOrEmpty(FrthBOTINFour))
-                                        {
-                                            if (string.IsNullOrEmpty(FrthBOTINFourReason) || FrthBOTINFourReason.IsTextLengthValid() == false)
-                                            {
-                                                failures.Add(new ValidationFailure("FrthBOTINFourReason", "Validation failed."));
-                                            }
-
-
-                                            if (FrthBOTINFourReason == "UNABLE_TO_OBTAIN_TIN")
-                                            {
-                                                if (string.IsNullOrEmpty(FrthBOTINFourReasonExplanation) || FrthBOTINFourReasonExplanation.IsTextLengthValid() == false)
-                                                {
-                                                    failures.Add(new ValidationFailure("FrthBOTINFourReasonExplanation", "Validation failed."));
-                                                }
+                                                failures.Add(new ValidationFailure("FrthBOTINTwoReasonExplanation", "Validation failed."));
                                             }
                                         }
                                     }
                                 }
-                                if (string.IsNullOrEmpty(FrthBORelationshipToThePolicyholder) || FrthBORelationshipToThePolicyholder.IsTextLengthValid() == false)
+
+                                if ((string.IsNullOrEmpty(FrthBOTINThreeCountry)) == false)
                                 {
-                                    failures.Add(new ValidationFailure("FrthBORelationshipToThePolicyholder", "Validation failed."));
+                                    if (string.IsNullOrEmpty(FrthBOTINThreeCountry) || FrthBOTINThreeCountry.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("FrthBOTINThreeCountry", "Validation failed."));
+                                    }
+
+
+                                    if (string.IsNullOrEmpty(FrthBOTINThree) || FrthBOTINThree.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("FrthBOTINThree", "Validation failed."));
+                                    }
+
+                                    if (string.IsNullOrEmpty(FrthBOTINThree))
+                                    {
+                                        if (string.IsNullOrEmpty(FrthBOTINThreeReason) || FrthBOTINThreeReason.IsTextLengthValid() == false)
+                                        {
+                                            failures.Add(new ValidationFailure("FrthBOTINThreeReason", "Validation failed."));
+                                        }
+
+
+                                        if (FrthBOTINThreeReason == "UNABLE_TO_OBTAIN_TIN")
+                                        {
+                                            if (string.IsNullOrEmpty(FrthBOTINThreeReasonExplanation) || FrthBOTINThreeReasonExplanation.IsTextLengthValid() == false)
+                                            {
+                                                failures.Add(new ValidationFailure("FrthBOTINThreeReasonExplanation", "Validation failed."));
+                                            }
+                                        }
+                                    }
                                 }
+
+                                if ((string.IsNullOrEmpty(FrthBOTINFourCountry)) == false)
+                                {
+                                    if (string.IsNullOrEmpty(FrthBOTINFourCountry) || FrthBOTINFourCountry.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("FrthBOTINFourCountry", "Validation failed."));
+                                    }
+
+
+                                    if (string.IsNullOrEmpty(FrthBOTINFour) || FrthBOTINFour.IsTextLengthValid() == false)
+                                    {
+                                        failures.Add(new ValidationFailure("FrthBOTINFour", "Validation failed."));
+                                    }
+
+                                    if (string.IsNullOrEmpty(FrthBOTINFour))
+                                    {
+                                        if (string.IsNullOrEmpty(FrthBOTINFourReason) || FrthBOTINFourReason.IsTextLengthValid() == false)
+                                        {
+                                            failures.Add(new ValidationFailure("FrthBOTINFourReason", "Validation failed."));
+                                        }
+
+
+                                        if (FrthBOTINFourReason == "UNABLE_TO_OBTAIN_TIN")
+                                        {
+                                            if (string.IsNullOrEmpty(FrthBOTINFourReasonExplanation) || FrthBOTINFourReasonExplanation.IsTextLengthValid() == false)
+                                            {
+                                                failures.Add(new ValidationFailure("FrthBOTINFourReasonExplanation", "Validation failed."));
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            if (string.IsNullOrEmpty(FrthBORelationshipToThePolicyholder) || FrthBORelationshipToThePolicyholder.IsTextLengthValid() == false)
+                            {
+                                failures.Add(new ValidationFailure("FrthBORelationshipToThePolicyholder", "Validation failed."));
                             }
                         }
                     }

@@ -103,6 +103,8 @@ namespace TagValidators.Tests
         [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'FBOTitle':'OTHERS','FBOOtherSurname':'Doe'}", "FBOOtherFirstName", true)]
         [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'FBOTitle':'OTHERS','FBOOtherSurname':'Doe','IsFBOOtherFirstNameApplicable':true}", "FBOOtherFirstName", false)]
         [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'AddSecondBeneficialOwner':'YES','SBOTitle':'OTHERS','SBOOtherSurname':'Doe'}", "SBOOtherFirstName", true)]
+        [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'FBOTitle':'OTHERS','FBOTINOne':'1','FBOTINTwoCountry':'CH'}", "FBOTINTwo", true)]
+        [InlineData("SwAppProcessBeneficialOwnerTagValidator", "{'AddSecondBeneficialOwner':'YES','SBOTitle':'MR','AddThirdBeneficialOwner':'YES'}", "TBOTitle", true)]
         [InlineData("AppProcessBeneficialOwnerLux", "{'FBOTitle':'MR'}", "FBOOtherPassportNumber", false)]
         [InlineData("AppProcessBeneficialOwnerLux", "{'AddSecondBeneficialOwner':'YES','SBOTitle':'OTHERS'}", "SBOOtherPassportNumber", true)]
         [InlineData("AppProcessPolicyHolderDetailsLuxTagValidator", "{}", "FirstName", true)]
@@ -112,6 +114,20 @@ namespace TagValidators.Tests
         public void AnOwnersDetailIsAskedForExactlyWhenItsOwnAnswerCallsForIt(string validator, string fields, string field, bool asked)
         {
             Assert.Equal(asked, Check(validator, fields).Contains(field + ": Validation failed."));
+        }
+
+        [Fact]
+        public void AnOwnersTaxSlotAsksForAReasonOnlyWhileItsNumberIsMissing()
+        {
+            const string owners = "{'AddSecondBeneficialOwner':'YES','SBOTitle':'OTHERS','AddThirdBeneficialOwner':'YES','TBOTitle':'OTHERS',"
+                + "'AddForthBeneficialOwner':'YES','FrthBOTitle':'OTHERS'}";
+            foreach (var slot in new[] { "SBOTINThree", "SBOTINFour", "TBOTINOne", "TBOTINTwo", "TBOTINThree", "TBOTINFour", "FrthBOTINOne" })
+            {
+                Assert.DoesNotContain(slot + "Reason: Validation failed.", Check("SwAppProcessBeneficialOwnerTagValidator", owners,
+                    "{'" + slot + "Country':'LU','" + slot + "':'1'}"));
+                Assert.Contains(slot + "ReasonExplanation: Validation failed.", Check("SwAppProcessBeneficialOwnerTagValidator", owners,
+                    "{'" + slot + "Country':'LU','" + slot + "Reason':'UNABLE_TO_OBTAIN_TIN'}"));
+            }
         }
     }
 }
